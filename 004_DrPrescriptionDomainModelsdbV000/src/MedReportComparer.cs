@@ -1,0 +1,33 @@
+using System;
+using System.Collections.Generic;
+
+namespace DrPrescription.Domain.Models.dbV0000
+{
+    /// <summary>
+    /// Treats two MedReport records as the same when their MedReportId values match.
+    /// </summary>
+    public class MedReportComparer:IEqualityComparer<MedReport>
+    {
+        /// <summary>
+        /// Every MedReport gets the same hash code, so hash-based collections decide matches
+        /// through Equals alone.
+        /// </summary>
+        public int GetHashCode(MedReport uri)
+        {
+            return 1;
+        }
+
+        public bool Equals(MedReport x, MedReport y)
+        {
+            // Two nulls count as equal; a null and a non-null never do.
+            if (x == null && y == null) { return true; }
+            if (x == null && y != null) { return false; }
+            if (x != null && y == null) { return false; }
+
+            // Records of different runtime types never match, even with equal ids.
+            if (x.GetType() != y.GetType()) { return false; }
+
+            return x.MedReportId.Equals(y.MedReportId);
+        }
+    }
+}
