@@ -1,5 +1,3 @@
-using DrPrescription.Domain.Models.Constant;
-using DrPrescription.Domain.Models.Model;
 using SpeedyData;
 using SpeedyMVP.Infrastructure.Models;
 using System.ComponentModel;
