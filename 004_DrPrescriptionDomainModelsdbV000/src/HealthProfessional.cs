@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Collections.Concurrent;
 using SpeedyData.DataAccess;
 
-using Speedy.Framework;
 using SpeedyData.AutoQueries;
 using SpeedyData.AutoQueries.Mappings.Attributes;
 

@@ -5,7 +5,6 @@ using SpeedyMVP.Infrastructure.Models;
 using System.Collections.Concurrent;
 using SpeedyData.DataAccess;
 
-using Speedy.Framework;
 using SpeedyData.AutoQueries;
 using SpeedyData.AutoQueries.Mappings.Attributes;
 

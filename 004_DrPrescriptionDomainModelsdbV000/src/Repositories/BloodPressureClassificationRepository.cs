@@ -6,7 +6,6 @@ using System.Data.Common;
 using System.IO;
 using System.Linq;
 using System.Linq.Expressions;
-using SpeedyMVP.Infrastructure;
 
 using SpeedyData.AutoQueries;
 

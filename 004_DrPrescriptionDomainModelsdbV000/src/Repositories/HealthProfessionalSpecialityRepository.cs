@@ -8,7 +8,6 @@ using System.Collections.Generic;
 
 using SpeedyMVP.Infrastructure.Models;
 using SpeedyData.AutoQueries;
-using SpeedyData.AutoQueries.Extensions;
 using PCLAppConfig;
 
 #endregion

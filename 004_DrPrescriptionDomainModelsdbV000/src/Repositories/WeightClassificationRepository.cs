@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.IO;
 using System.Linq.Expressions;
-using SpeedyData.AutoQueries.Mappings;
+using Mappers = SpeedyData.AutoQueries.Mappings.Mappers;
 using SpeedyMVP.Infrastructure.Models;
 
 namespace DrPrescription.Domain.Models.dbV0000.Repositories

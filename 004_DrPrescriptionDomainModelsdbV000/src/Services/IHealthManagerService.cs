@@ -1,11 +1,5 @@
 using SpeedyData.AutoQueries;
-using SpeedyData.AutoQueries.Services;
-using SpeedyData.AutoQueries.Services.UnitOfWork;
-using SpeedyData.DataAccess.Repositories;
-using SpeedyData.DataAccess.Services;
-using SpeedyMVP.Infrastructure;
 using SpeedyMVP.Infrastructure.Models;
-using SpeedyMVP.Infrastructure.Models.HelperModels;
 using System.Threading.Tasks;
 using System.Collections.Generic;
 using DrPrescription.Domain.Models.dbV0000;

@@ -4,12 +4,11 @@ using System.Xml.Serialization;
 
 using SpeedyData.AutoQueries;
 using SpeedyData.AutoQueries.Mappings.Attributes;
-using SpeedyMVP.Infrastructure;
 using SpeedyMVP.Infrastructure.Helpers;
 using SpeedyMVP.Infrastructure.Models;
 using SpeedyData.DataAccess;
 
-namespace LanreRia.Domain.Models.dbV0000
+namespace DrPrescription.Domain.Models.dbV0000
 {
     [Serializable()]
     [Table("WeightUnit")]

@@ -2,15 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 
-using SpeedyMVP.Infrastructure;
 using SpeedyMVP.Infrastructure.Models;
 using SpeedyMVP.Infrastructure.Helpers;
 using SpeedyData.DataAccess;
 using SpeedyData.AutoQueries;
-using LanreRia.Domain.Models.dbV0000.Repositories;
-using LanreRia.Domain.Models.dbV0000;
+using DrPrescription.Domain.Models.dbV0000.Repositories;
+using DrPrescription.Domain.Models.dbV0000;
 
-namespace LanreRia.Domain.Models.dbV0000.Services
+namespace DrPrescription.Domain.Models.dbV0000.Services
 {
     /// <summary>
     /// Every operation goes through one repository built on the base UnitOfWork, so commits here
