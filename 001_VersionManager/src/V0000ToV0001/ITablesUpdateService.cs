@@ -1,7 +1,6 @@
 using System.Threading.Tasks;
 
 using SpeedyMVP.Infrastructure.Models;
-using SpeedyMVP.Infrastructure.Extensions;
 
 namespace VersionManager.V0000ToV0001 {
 	/// <summary>

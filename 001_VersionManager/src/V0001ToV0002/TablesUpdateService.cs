@@ -7,9 +7,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using DrPrescription.Domain.Models.dbV0001;
 using static SpeedyMVP.Infrastructure.Helpers.Settings;
-using DrPrescription.Domain.Models.dbV0001.ModelsData;
 using System;
-using DrPrescription.Domain.Models.dbV0001.Helpers;
 
 namespace VersionManager.V0001ToV0002
 {

@@ -7,7 +7,6 @@ using System.Data.Common;
 using System.Threading.Tasks;
 using SpeedyData.AutoQueries;
 using SpeedyMVP.Infrastructure.Models;
-using SpeedyData.AutoQueries .Schema;
 using PCLAppConfig;
 
 namespace DrPrescription.Domain.Models.dbV0001.Repositories

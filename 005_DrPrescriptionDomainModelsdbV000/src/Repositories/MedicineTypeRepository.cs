@@ -8,7 +8,6 @@ using System.Threading.Tasks;
 using SpeedyData.AutoQueries;
 using SpeedyData.AutoQueries.Mappings.Mappers;
 using SpeedyMVP.Infrastructure.Models;
-using SpeedyData.AutoQueries .Schema;
 using PCLAppConfig;
 
 

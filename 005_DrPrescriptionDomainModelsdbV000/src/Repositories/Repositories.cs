@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using SpeedyData.DataAccess;
-using SpeedyData.Objects;
 using System.IO;
 using SpeedyMVP.Infrastructure.Models;
 using System.Data.Common;
@@ -171,7 +170,7 @@ namespace DrPrescription.Domain.Models.dbV0001.Repositories
 	/// <summary>
 	/// Repository for fields, with the same pattern as the clinic repository keyed on FieldId.
 	/// </summary>
-	public class FieldRepository : RepositoryBase<Field>, IFieldRepository 
+	public class FieldRepository : RepositoryBase<Field>, IFieldRepositorydbV0001 
 	{
 		public int Fieldid;
 		private int m_FieldId;
@@ -309,7 +308,7 @@ namespace DrPrescription.Domain.Models.dbV0001.Repositories
 	/// Repository for field results, keyed on FieldResultId, following the same insert, update,
 	/// delete and lookup rules as the others.
 	/// </summary>
-	public class FieldResultRepository : RepositoryBase<FieldResult>, IFieldResultRepository 
+	public class FieldResultRepository : RepositoryBase<FieldResult>, IFieldResultRepositorydbV0001 
 	{
 		public int FieldResultid;
 		private int m_FieldResultId;

@@ -1,9 +1,6 @@
-using ModelGenerator.Models;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
-
-using DrPrescription.Domain.Models.dbV0001.CustomModels;
 
 namespace DrPrescription.Domain.Models.dbV0001.Services
 {

@@ -1,0 +1,27 @@
+using System;
+using SpeedyData.AutoQueries.Mappings.Attributes;
+using SpeedyMVP.Infrastructure.Models;
+
+namespace DrPrescription.Domain.Models.dbV0001
+{
+    /// <summary>
+    /// Shared base for prescription references; the tables and keys come from subclasses such as
+    /// MedReport and OtherRef.
+    /// </summary>
+    public class PrescriptionReference : EntityBase
+    {
+        [Column]
+        public string Title { set; get; }
+
+        [Column]
+        public string Instruction { set; get; }
+
+        [Column]
+        public int PrescriptionId { set; get; }
+
+        protected override void Validate()
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

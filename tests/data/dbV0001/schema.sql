@@ -1,0 +1,26 @@
+-- dbV0001 (MyHealth0001.db) schema for the tests, written from the [Table]/[Column] attributes of 005's entities.
+CREATE TABLE [AddOn] ([AddOnId] INTEGER PRIMARY KEY AUTOINCREMENT, [Type] TEXT, [ProductId] TEXT, [IsPurchased] INTEGER);
+CREATE TABLE [Album] ([AlbumId] INTEGER PRIMARY KEY AUTOINCREMENT, [Name] TEXT, [PrescriptionId] INTEGER, [PatientId] INTEGER, [MedReportId] INTEGER, [EventId] INTEGER);
+CREATE TABLE [BloodPressureClassification] ([BloodPressureClassificationId] INTEGER PRIMARY KEY AUTOINCREMENT, [SystolicValue] INTEGER, [DiastolicValue] INTEGER, [WhoStateId] INTEGER, [MeasurmentDate] TEXT, [MeasurmentUnit] TEXT, [PatientId] INTEGER);
+CREATE TABLE [Clinic] ([ClinicId] INTEGER PRIMARY KEY AUTOINCREMENT, [Name] TEXT, [Country] TEXT, [State] TEXT, [City] TEXT, [StreetAddress] TEXT, [Apartment] TEXT, [PostalCode] TEXT, [Phone] TEXT);
+CREATE TABLE [Field] ([FieldId] INTEGER PRIMARY KEY AUTOINCREMENT, [Name] TEXT, [Description] TEXT, [MinValue] TEXT, [MaxValue] TEXT, [Unit] TEXT, [Note] TEXT);
+CREATE TABLE [FieldResult] ([FieldResultId] INTEGER PRIMARY KEY AUTOINCREMENT, [FieldId] INTEGER, [Value] TEXT, [Flag] TEXT, [TestResultId] INTEGER);
+CREATE TABLE [HealthProfessional] ([HealthProfessionalId] INTEGER PRIMARY KEY AUTOINCREMENT, [Name] TEXT, [Note] TEXT, [SpecialityId] INTEGER, [Phone] TEXT, [RegistrationNo] TEXT);
+CREATE TABLE [HealthProfessionalSpeciality] ([HealthProfessionalSpecialityId] INTEGER PRIMARY KEY AUTOINCREMENT, [Speciality] TEXT);
+CREATE TABLE [HealthProfessionalSpecialityTranslation] ([HealthProfessionalSpecialityTrId] INTEGER PRIMARY KEY AUTOINCREMENT, [Speciality] TEXT, [HealthProfessionalSpecialityId] INTEGER, [LanguageId] INTEGER);
+CREATE TABLE [HeightClassification] ([HeightClassificationId] INTEGER PRIMARY KEY AUTOINCREMENT, [MeasurmentValue] REAL, [MeasurmentDate] TEXT, [MeasurmentUnit] TEXT, [PatientId] INTEGER);
+CREATE TABLE [LabTestRef] ([LabTestRefId] INTEGER PRIMARY KEY AUTOINCREMENT, [Summary] TEXT, [Title] TEXT, [Instruction] TEXT, [PrescriptionId] INTEGER);
+CREATE TABLE [LabTestType] ([LabTestTypeId] INTEGER PRIMARY KEY AUTOINCREMENT, [Name] TEXT, [Symbol] TEXT, [Description] TEXT);
+CREATE TABLE [LabTestTypeField] ([LabTestTypeFieldId] INTEGER PRIMARY KEY AUTOINCREMENT, [LabTestTypeId] INTEGER, [FieldId] INTEGER);
+CREATE TABLE [Medicine] ([MedicineId] INTEGER PRIMARY KEY AUTOINCREMENT, [Dose] REAL, [DoseUnit] TEXT, [NbrOfRenewTime] INTEGER, [Name] TEXT, [StartDate] TEXT, [Instruction] TEXT, [IsGenericAllowed] INTEGER, [Dispense] INTEGER, [HowMuchToTakeId] INTEGER, [HowOftenToTakeId] INTEGER, [HowToUseId] INTEGER, [WhenToTakeId] INTEGER, [PrescriptionId] INTEGER, [MedicineTypeId] INTEGER, [MedicineDataId] INTEGER);
+CREATE TABLE [MedicineData] ([MedicineDataId] INTEGER PRIMARY KEY AUTOINCREMENT, [Name] TEXT);
+CREATE TABLE [MedicineType] ([MedicineTypeId] INTEGER, [Type] TEXT);
+CREATE TABLE [MedicineTypeTranslation] ([MedicineTypeTrId] INTEGER PRIMARY KEY AUTOINCREMENT, [Type] TEXT, [MedicineTypeId] INTEGER, [LanguageId] INTEGER);
+CREATE TABLE [MedReport] ([MedReportId] INTEGER PRIMARY KEY AUTOINCREMENT, [Title] TEXT, [Instruction] TEXT, [PrescriptionId] INTEGER);
+CREATE TABLE [OtherRef] ([OtherRefId] INTEGER PRIMARY KEY AUTOINCREMENT, [Title] TEXT, [Instruction] TEXT, [PrescriptionId] INTEGER);
+CREATE TABLE [Patient] ([PatientId] INTEGER PRIMARY KEY AUTOINCREMENT, [FirstName] TEXT, [LastName] TEXT, [FullName] TEXT, [Country] TEXT, [State] TEXT, [MedicalCard] TEXT, [City] TEXT, [StreetAddress] TEXT, [Apartment] TEXT, [PostalCode] TEXT, [BirthDate] TEXT, [Phone] TEXT, [Email] TEXT, [IsDeleted] INTEGER, [Note] TEXT, [GenderId] INTEGER);
+CREATE TABLE [Photo] ([PhotoId] INTEGER PRIMARY KEY AUTOINCREMENT, [AlbumId] INTEGER, [Name] TEXT, [PixelWidth] INTEGER, [PixelHeight] INTEGER, [Picture] BLOB);
+CREATE TABLE [Prescription] ([PrescriptionId] INTEGER PRIMARY KEY AUTOINCREMENT, [Title] TEXT, [AssignmentDate] TEXT, [SignatureBytes] BLOB, [IsFinished] INTEGER, [Signature] TEXT, [Note] TEXT, [HealthProfessionalId] INTEGER, [ClinicId] INTEGER, [PatientId] INTEGER);
+CREATE TABLE [SugarLevelClassification] ([SugarLevelClassificationId] INTEGER PRIMARY KEY AUTOINCREMENT, [MeasurmentValue] REAL, [MeasurmentDate] TEXT, [MeasurmentUnit] TEXT, [PatientId] INTEGER);
+CREATE TABLE [TestResult] ([TestResultId] INTEGER PRIMARY KEY AUTOINCREMENT, [CreationDate] TEXT, [LabTestTypeId] INTEGER, [LabTestRefId] INTEGER);
+CREATE TABLE [WeightClassification] ([WeightClassificationId] INTEGER PRIMARY KEY AUTOINCREMENT, [MeasurmentValue] REAL, [MeasurmentDate] TEXT, [MeasurmentUnit] TEXT, [PatientId] INTEGER);
