@@ -4,7 +4,6 @@ using System.IO;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Xml.Serialization;
-using AppVersionManager;
 using Newtonsoft.Json;
 using DrPrescription.Helpers;
 using DrPrescription.Models;

@@ -2,7 +2,6 @@ using Syncfusion.Drawing;
 using Syncfusion.Pdf;
 using DrPrescription.Views;
 using System.Collections.Generic;
-using Syncfusion.Pdf.Parsing;
 using System.Reflection;
 using Syncfusion.Pdf.Graphics;
 using Syncfusion.Pdf.Tables;

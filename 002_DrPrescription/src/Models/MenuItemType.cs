@@ -15,6 +15,9 @@ namespace DrPrescription.Models
         About,
         RestorePurchases,
         MedCenters,
-        Patients
+        Patients,
+        Review,
+        Clinics = MedCenters,
+        DownloadAddIn = BackupRestore
     }
 }

@@ -7,7 +7,6 @@ using SpeedyMVP.Infrastructure.Presenters;
 using DrPrescription.Domain.Models;
 using DrPrescription.Domain.Models.Services;
 using DrPrescription.Views;
-using DrPrescription.Popups;
 
 
 

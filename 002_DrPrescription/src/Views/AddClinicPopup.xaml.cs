@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 
 using DrPrescription.Domain.Models;
 using System.Threading.Tasks;
-using DrPrescription.Domain.Models.ViewModels;
 using Rg.Plugins.Popup.Animations;
 using Rg.Plugins.Popup.Enums;
 using Rg.Plugins.Popup.Interfaces.Animations;

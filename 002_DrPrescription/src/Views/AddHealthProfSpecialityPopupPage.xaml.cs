@@ -6,7 +6,6 @@ using DrPrescription.Presenters;
 using SpeedyMVP.Infrastructure.Views;
 using DrPrescription.Domain.Models;
 using Plugin.Settings;
-using DrPrescription.Helpers.Settings;
 
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

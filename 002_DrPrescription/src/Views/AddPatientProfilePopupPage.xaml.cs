@@ -9,15 +9,11 @@ using DrPrescription.Domain.Models;
 using DrPrescription.Resources;
 using Syncfusion.ListView.XForms;
 using Xamarin.Essentials;
-using Syncfusion.SfPicker.XForms;
 using Rg.Plugins.Popup.Pages;
 using System.Threading.Tasks;
 using Rg.Plugins.Popup.Services;
-using Syncfusion.SfImageEditor.XForms;
 using Plugin.Permissions.Abstractions;
 using Plugin.Permissions;
-using SpeedyMVP.Infrastructure.Constants;
-using DrPrescription.Domain.BaseModels;
 using Syncfusion.XForms.ComboBox;
 
 namespace DrPrescription.Views

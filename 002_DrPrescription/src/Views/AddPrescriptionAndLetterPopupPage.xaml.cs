@@ -1,7 +1,6 @@
 using DrPrescription.Converters;
 using DrPrescription.Domain.Models;
 using DrPrescription.Helpers;
-using DrPrescription.Helpers.Services;
 using DrPrescription.Presenters;
 using DrPrescription.ViewModels;
 using Newtonsoft.Json;

@@ -19,13 +19,15 @@ using Rg.Plugins.Popup.Extensions;
 
 using Dropbox.Api;
 using Dropbox.Api.Files;
-using DrPrescription.Dropbox;
 using DrPrescription.Resources;
 using Xamarin.Essentials;
 using Plugin.Permissions;
 using Plugin.Permissions.Abstractions;
 using PermissionStatus = Plugin.Permissions.Abstractions.PermissionStatus;
 using DrPrescription.Helpers;
+using Rg.Plugins.Popup.Services;
+using System.Linq;
+using System.Threading;
 
 namespace DrPrescription.Views
 {
@@ -36,10 +38,23 @@ namespace DrPrescription.Views
         public HealthManagerPresenter Presenter { get; set; }
 
         /// <summary>
-        /// Static, so it outlives this page and is shared by every instance; the constructor
-        /// appends to it and never clears it.
+        /// Static, so it outlives this page and is shared by every instance; each prescription
+        /// shown appends to it, and the page empties it when it closes.
         /// </summary>
-        public static List<MedicineItem> mediItems1 = new List<MedicineItem>();
+        public static List<Medicine> mediItems1 = new List<Medicine>();
+
+        private bool prescriptionSaved;
+
+        /// <summary>
+        /// Raised on close after the prescription was renewed or deleted, so the opener reloads
+        /// its list.
+        /// </summary>
+        public event EventHandler<object> CallbackEvent;
+
+        /// <summary>
+        /// Raised on every close, with the prescription that was shown.
+        /// </summary>
+        public event EventHandler<object> PrescriptionClosedCallbackEvent;
         #endregion
         #region Controls
         private Button btnX;
@@ -66,88 +81,103 @@ namespace DrPrescription.Views
         public EditPrescriptionPopupPage()
         {
             InitializeComponent();
+            Presenter = new HealthManagerPresenter(this);
 
             lvMedicines.HeightRequest = 120;
             // lblHpName is not filled in anywhere in this file, so the default title is its text
             // (or nothing), a space, then today's date in "dd MM yyyy" form.
             eTitle.Text = lblHpName.Text + " " + DateTime.Now.ToString("dd MM yyyy");
-            lblPatientName.Text = Global.PatientName;
-            if(Global.IsSelectedOldPrescription)
+            Patient patient = PatientSingleton.Instance.CurrentPatient;
+            lblPatientName.Text = patient?.FullName;
+            lblPatientDOB.Text = AppResource.LblDOB + patient?.BirthDate.Date.ToString("dd MMM yyyy");
+            lblPatientGender.Text = "/"+AppResource.LblGender + (patient?.GenderId == 0 ? "Male" : "Female");
+            lblPatientCardnbr.Text = "/Health#"+patient?.MedicalCard;
+        }
+
+        /// <summary>
+        /// The opener sets the prescription to renew or delete as BindingContext once the page is
+        /// built; its title, signature and medicines fill the page here. The list view then holds
+        /// the medicines list as its own BindingContext.
+        /// </summary>
+        protected override void OnBindingContextChanged()
+        {
+            base.OnBindingContextChanged();
+
+            var currentPrescription = BindingContext as Prescription;
+            if (currentPrescription != null )
             {
                 lblAddedDrugs.Text = AppResource.LblAddedDrugs1;
-            }
-            lblPatientDOB.Text = AppResource.LblDOB + Global.PatientDOB;
-            lblPatientGender.Text = "/"+AppResource.LblGender + Global.PatientGender;
-            lblPatientCardnbr.Text = "/Health#"+Global.PatientCardNbr;
-            // Any value other than "" replaces the default title, and that includes null.
-            if (Global.OldPrescriptionNote != "")
-                eTitle.Text = Global.OldPrescriptionNote;
-            
-            if (Global.CurrentPrescription != null )
-            {
-                // With DrawSignature set, the stored signature bytes are shown and the sign-pad
-                // tool is turned on. If the conversion throws, the pad is left as it was.
-                if (Global.CurrentPrescription.DrawSignature)
+                // Any value other than "" replaces the default title, and that includes null.
+                if (currentPrescription.Title != "")
+                    eTitle.Text = currentPrescription.Title;
+
+                // A stored signature is only displayed, and only when its bytes are not null.
+                if (currentPrescription.SignatureBytes != null)
                 {
                     try
                     {
                         signatureView.Content = new Image
                         {
-                            Source = new ByteArrayToImageSourceConverter().Convert(Global.CurrentPrescription.PatientSignature, null, null, null) as StreamImageSource
+                            Source = new ByteArrayToImageSourceConverter().Convert(currentPrescription.SignatureBytes, null, null, null) as StreamImageSource
                         };
-                        SignPadActions.CurrentUserSignPadPageOptions.DrawSignPadTool = true;
                     }
                     catch { }
                 }
-                else
-                {
-                    // Without DrawSignature, a stored signature is only displayed, and only when
-                    // its bytes are not null.
-                    if (Global.CurrentPrescription.PatientSignature != null)
-                    {
-                        try
-                        {
-                            signatureView.Content = new Image
-                            {
-                                Source = new ByteArrayToImageSourceConverter().Convert(Global.CurrentPrescription.PatientSignature, null, null, null) as StreamImageSource
-                            };
-                        }
-                        catch { }
-                    }
-                }
                 
-                if(lvMedicines.BindingContext!= null)
+                if(lvMedicines.BindingContext is List<Medicine>)
                 {
                     // If the list view already has a list bound, that same list is reused, so the
                     // items below are added to the list already on screen.
-                    mediItems1 = (List<MedicineItem>)lvMedicines.BindingContext;
+                    mediItems1 = (List<Medicine>)lvMedicines.BindingContext;
                 }
 
 
                 // Items are appended, not replaced. Whatever mediItems1 held from an earlier page
                 // stays in front of the current prescription's medicines.
-                for (int i = 0; i < Global.CurrentPrescription.Medicines.Count; i++)
+                for (int i = 0; i < currentPrescription.Medicines?.Count; i++)
                 {
-                    mediItems1.Add(Global.CurrentPrescription.Medicines[i]);
+                    mediItems1.Add(currentPrescription.Medicines[i]);
                 }
                 lvMedicines.BindingContext = mediItems1;
+                lvMedicines.ItemsSource = mediItems1;
                 ((LinearLayout)lvMedicines.LayoutManager).OrientationType = Syncfusion.ListView.XForms.OrientationType.Vertical;
             }
+        }
+
+        protected override void OnDisappearing()
+        {
+            base.OnDisappearing();
+
+            mediItems1.Clear();
+            if (CallbackEvent != null && prescriptionSaved)
+                CallbackEvent.Invoke(this, EventArgs.Empty);
+            PrescriptionClosedCallbackEvent?.Invoke(this, BindingContext);
         }
         #endregion
         #region Control events
 
-        private void BtnX_Clicked(object sender, EventArgs e)
+        private async void BtnX_Clicked(object sender, EventArgs e)
         {
-            Global.CurrentPrescription = null;
-            DrPrescriptionApp.MediItems.Clear();
-            App.RemovePopupPageAsync(AppConstants.DefaultPopupPage);
+            await PopupNavigation.Instance.RemovePageAsync(this);
         }
 
         private async void BtnAddMedicine_Clicked(object sender, EventArgs e)
         {
-            AddMedicinePopupPage.IsEditingMedicine = false;
-            await App.NavigateToPopupPageAsync(AppConstants.AddMedicinePopupPage);
+            var page = new AddMedicenePopupPage
+            {
+                Animation = new ScaleAnimation
+                {
+                    PositionIn = MoveAnimationOptions.Right,
+                    PositionOut = MoveAnimationOptions.Left
+                }
+            };
+            // The new drug joins the medicines of the renewed prescription.
+            page.CallbackMethod += (m) =>
+            {
+                mediItems1.Add(m);
+                lvMedicines.ItemsSource = mediItems1.ToList();
+            };
+            await PopupNavigation.Instance.PushAsync(page);
         }
 
         private async void BtnSavePrescription_Clicked(object sender, EventArgs e)
@@ -155,15 +185,15 @@ namespace DrPrescription.Views
             // A null binding and an empty list both stop the save with the same dialog.
             if (lvMedicines != null && lvMedicines.BindingContext == null)
             {
-                Helper.ShowDialog(AppResource.MsgNoPresciption, AppResource.MsgUSorchucnang);
+                await DisplayAlert(AppResource.MsgNoPresciption, AppResource.MsgUSorchucnang, "Ok");
                 return;
             }
             if (lvMedicines != null && lvMedicines.BindingContext != null)
             {
-                List<MedicineItem> medicines = (List<MedicineItem>)lvMedicines.BindingContext;
+                List<Medicine> medicines = (List<Medicine>)lvMedicines.BindingContext;
                 if (medicines.Count == 0)
                 {
-                    Helper.ShowDialog(AppResource.MsgNoPresciption, AppResource.MsgUSorchucnang);
+                    await DisplayAlert(AppResource.MsgNoPresciption, AppResource.MsgUSorchucnang, "Ok");
                     return;
                 }
             }
@@ -185,30 +215,27 @@ namespace DrPrescription.Views
             {
                 try
                 {
-                    // Saving requires the stored login flag. Without it, the register popup is
-                    // shown and nothing is saved.
+                    // Saving requires the stored login flag. Without it nothing is saved (the other
+                    // app showed its register popup here; this app has none).
                     if (Preferences.Get("IS_UserLogIn", false))
                     {
-                        List<MedicineItem> medicines = (List<MedicineItem>)lvMedicines.BindingContext;
+                        List<Medicine> medicines = (List<Medicine>)lvMedicines.BindingContext;
 
                         // A signature is passed only when the pad's content has been replaced by
-                        // an Image, as the constructor does for a stored signature. Otherwise the
+                        // an Image, as OnBindingContextChanged does for a stored signature. Otherwise the
                         // prescription is created without one.
                         if (signatureView != null && signatureView.Content is Image currentSignature)
                         {
-                            Presenter.CreateNewPrescriptionWithSignature(eTitle.Text, DateTime.Now, Global.CurrentPatient,
-                                Global.CurrentUser, medicines, (currentSignature.Source as StreamImageSource), null);
+                            CreateNewPrescriptionWithSignature(eTitle.Text, DateTime.Now, PatientSingleton.Instance.CurrentPatient,
+                                HealthProfessionalSingleton.Instance.CurrentHealthProfessional, medicines, (currentSignature.Source as StreamImageSource));
                         }
                         else
                         {
-                            Presenter.CreateNewPrescription(eTitle.Text, DateTime.Now, Global.CurrentPatient,
-                                Global.CurrentUser, medicines, null);
+                            CreateNewPrescription(eTitle.Text, DateTime.Now, PatientSingleton.Instance.CurrentPatient,
+                                HealthProfessionalSingleton.Instance.CurrentHealthProfessional, medicines);
                         }
 
-                        // The steps run in this order: clear the current prescription, close this
-                        // popup with the animation, wait for it to finish, remove the other
-                        // popups, then upload. The upload runs after the UI is gone.
-                        Global.CurrentPrescription = null;
+                        // Then this popup closes with the animation.
                         var anims = new ScaleAnimation()
                         {
                             PositionIn = MoveAnimationOptions.Center,
@@ -219,140 +246,120 @@ namespace DrPrescription.Views
                             EasingOut = Easing.CubicOut
                         };
                         anims.DurationIn = anims.DurationOut = 400;
-                        await Navigation.PopPopupAsync(anims);
-                        // The 400 ms delay matches DurationOut above, so the pages are removed
-                        // only after the close animation ends.
-                        await Task.Delay(400);
-                        App.RemovePopupPageAsync(AppConstants.SignPadPage);
-                        App.RemovePopupPageAsync(AppConstants.DefaultPopupPage);
-                        Global.IsSelectedOldPrescription = false;
                         // Everything in this branch sits inside a catch that swallows exceptions,
                         // so a failure here shows nothing to the user.
-                        await SavePrescriptionToDropbox();
-                    }
-                    else
-                    {
-                        var mgrp = Messages.Helper.SendMessage(MessagesHeaders.ShowPopup, new PopupPageOptions
-                        {
-                            Name = AppConstants.UserRegisterPopupPage,
-                            IsSetValueBtnCross = true
-                        });
-                        App.AddStackPopupPage();
-                        App.BaseShowPopups(mgrp);
+                        await Navigation.PopPopupAsync(anims);
                     }
                 }
                 catch { }
             }
         }
-        private async Task SavePrescriptionToDropbox()
+        /// <summary>
+        /// Deletes the prescription shown, with its medicines, and closes.
+        /// </summary>
+        private async void BtnDeletePrescription_Clicked(object sender, EventArgs e)
         {
-            try
+            var currentPrescription = BindingContext as Prescription;
+            if (currentPrescription != null)
             {
-                if (Connectivity.NetworkAccess == NetworkAccess.Internet)
+                foreach (var medicine in currentPrescription.Medicines ?? new List<Medicine>())
                 {
-                    LoadingIndicator.IsLoading = true;
-                    // The client is created at most once. If creating it fails, the upload is
-                    // skipped, but the flag and loading indicator below are still reset.
-                    if (Picker.IsInitDropboxClient == false)
-                    {
-                        Picker.InitializeClient();
-                    }
-                    if (Picker.IsInitDropboxClient)
-                    {
-                        try
-                        {
-                            List<MedicineItem> medicines = new List<MedicineItem>();
-                            if (lvMedicines != null && lvMedicines.BindingContext != null)
-                            {
-                                medicines = (List<MedicineItem>)lvMedicines.BindingContext;
-                            };
-                            List<string> mediNames = new List<string>();
-                            List<string> mediQty = new List<string>();
-                            for (var i = 0; i < medicines.Count; i++)
-                            {
-                                mediNames.Add(medicines[i].Title);
-                                mediQty.Add(medicines[i].AmountToTakePerTime.ToString());
-                            }
-                            // WriteMode.Add never overwrites a file that is already on Dropbox at
-                            // the same path.
-                            var upload = Picker.client.Files.UploadAsync(
-                                path: Global.DropboxFolder + "/" + eTitle.Text + ".txt",
-                                mode: WriteMode.Add.Instance,
-                                body: new MemoryStream(System.Text.Encoding.UTF8.GetBytes(""
-                                + "---->Patient 's name: " + lblPatientName.Text + "\n"
-                                + "---->Age: " + (DateTime.Now.Year - (Convert.ToInt32(lblPatientDOB.Text.Split(':')[1]))) + "\n"
-                                + "---->Gander" + lblPatientGender.Text + "\n"
-                                + "---->Health#" + lblPatientCardnbr.Text + "\n"
-                                + "---->Prescription 's name :" + eTitle.Text + "\n"
-                                + "---->Prescription by " + lblHpName.Text + "\n"
-                                + "---->Date: " + lblClinicName.Text + "\n"
-                                + "---->Medicine 's name :" + String.Join(" ", mediNames) + "\n"
-                                + "---->Quantity :" + String.Join(" ", mediQty) + "\n\n"
-                                + "***** Note *****" + "\n"
-                                + "---->Please get in touch with your health care provider if you notice any new or unusual symptoms.")));
-                            // Both uploads send the same local PDF, one under a "(1)" name and one
-                            // under the plain title.
-                            var uploadPathPdf = Upload(Picker.client, Global.DropboxFolder, eTitle.Text + "(1)" + ".pdf", Global.PdfFileName);
-                            var uploadPath = Upload(Picker.client, Global.DropboxFolder, eTitle.Text + ".pdf", Global.PdfFileName);
-                        }
-                        catch
-                        {
-                            // On any upload failure, OpenPopupEditPrescription is left unchanged.
-                            LoadingIndicator.IsLoading = false;
-                            return;
-                        }
-                    }
-                    Global.OpenPopupEditPrescription = false;
-                    LoadingIndicator.IsLoading = false;
+                    Presenter.DeleteMedicine(medicine);
                 }
-
+                prescriptionSaved = Presenter.DeletePrescription(currentPrescription) > 0;
             }
-
-            catch
-            {
-                return;
-            }
+            await PopupNavigation.Instance.RemovePageAsync(this);
         }
 
-        private void BtnDeletePrescription_Clicked(object sender, EventArgs e)
+        private async void BtnCancelPrescription_Clicked(object sender, EventArgs e)
         {
-            DrPrescriptionApp.MediItems.Clear();
-            Global.CurrentPrescription = null;
-            App.RemovePopupPageAsync(AppConstants.DefaultPopupPage);
-        }
-
-        private void BtnCancelPrescription_Clicked(object sender, EventArgs e)
-        {
-            DrPrescriptionApp.MediItems.Clear();
-            Global.CurrentPrescription = null;
-            App.RemovePopupPageAsync(AppConstants.DefaultPopupPage);
-        }
-
-        private async void ViewLifecycleEffect_Loaded(object sender, EventArgs e)
-        {
-            // Runs when the signature pad is loaded. It resets DrawSignature and closes the top
-            // popup with the same 400 ms animation used when saving.
-            Global.DrawSignature = false;
-            var anims = new ScaleAnimation()
-            {
-                PositionIn = MoveAnimationOptions.Center,
-                PositionOut = MoveAnimationOptions.Center,
-                ScaleIn = 1.2,
-                ScaleOut = 0.8,
-                EasingIn = Easing.CubicIn,
-                EasingOut = Easing.CubicOut
-            };
-            anims.DurationIn = anims.DurationOut = 400;
-            await Navigation.PopPopupAsync(anims);
+            await PopupNavigation.Instance.RemovePageAsync(this);
         }
 
         private async void lvMedicines_ItemHolding(object sender, Syncfusion.ListView.XForms.ItemTappedEventArgs e)
         {
-            // The index is taken from the items as displayed. The edit page gets the bound list
-            // itself, not a copy, so its changes show up here.
-            DrPrescriptionApp.SelectedMedicineIndex = lvMedicines.DataSource.DisplayItems.IndexOf(e.ItemData);
-            DrPrescriptionApp.SelectedMedicine = (List<MedicineItem>)lvMedicines.BindingContext;
-            await App.NavigateToPopupPageAsync(AppConstants.EditDeleteMedicinePopupPage);
+            var medicine = e.ItemData as Medicine;
+            var page = new EditMedicinePopupPage
+            {
+                Animation = new ScaleAnimation
+                {
+                    PositionIn = MoveAnimationOptions.Right,
+                    PositionOut = MoveAnimationOptions.Left
+                }
+            };
+            page.BindingContext = medicine;
+            // The edited drug takes the place of the one tapped in the bound list.
+            page.CallbackMethod += (m) =>
+            {
+                var index = mediItems1.IndexOf(medicine);
+                if (index >= 0)
+                    mediItems1[index] = m;
+                lvMedicines.ItemsSource = mediItems1.ToList();
+            };
+            await PopupNavigation.Instance.PushAsync(page);
+        }
+
+        /// <summary>
+        /// Saves the renewed prescription: a new prescription of the patient at the current
+        /// clinic, by this doctor, holding the listed medicines (saved again under its id).
+        /// </summary>
+        private void CreateNewPrescription(string title, DateTime assignmentDate, Patient patient, HealthProfessional healthProfessional, List<Medicine> medicines, byte[] signatureBytes = null)
+        {
+            var prescription = new Prescription
+            {
+                Title = title,
+                AssignmentDate = assignmentDate,
+                PatientId = patient.PatientId,
+                HealthProfessionalId = healthProfessional.HealthProfessionalId,
+                ClinicId = ClinicSingleton.Instance.CurrentClinic.ClinicId,
+                Signature = (BindingContext as Prescription)?.Signature,
+                SignatureBytes = signatureBytes
+            };
+            int prescriptionId = Presenter.InsertPrescription(prescription);
+            if (prescriptionId > 0)
+            {
+                foreach (var medicine in medicines)
+                {
+                    medicine.MedicineId = 0;
+                    medicine.PrescriptionId = prescriptionId;
+                }
+                Presenter.InsertMedicinesViaUOW(medicines);
+                prescriptionSaved = true;
+            }
+        }
+
+        /// <summary>
+        /// As CreateNewPrescription, with the signature shown on the pad stored as its PNG bytes.
+        /// </summary>
+        private void CreateNewPrescriptionWithSignature(string title, DateTime assignmentDate, Patient patient, HealthProfessional healthProfessional, List<Medicine> medicines, StreamImageSource signature)
+        {
+            var bytes = new MemoryStream();
+            signature.Stream(CancellationToken.None).Result.CopyTo(bytes);
+            CreateNewPrescription(title, assignmentDate, patient, healthProfessional, medicines, bytes.ToArray());
+        }
+
+        /// <summary>
+        /// Builds one row of the medicines list: the drug, its dose and its directions.
+        /// </summary>
+        private object LoadMedicineItemTemplate()
+        {
+            var name = new Label { FontSize = 14, FontAttributes = FontAttributes.Bold };
+            name.SetBinding(Label.TextProperty, "Name");
+            var dose = new Label { FontSize = 14 };
+            dose.SetBinding(Label.TextProperty, new Binding("Dose", stringFormat: "{0} "));
+            var doseUnit = new Label { FontSize = 14 };
+            doseUnit.SetBinding(Label.TextProperty, "DoseUnit");
+            var instruction = new Label { FontSize = 12, LineBreakMode = LineBreakMode.WordWrap };
+            instruction.SetBinding(Label.TextProperty, "Instruction");
+            return new StackLayout
+            {
+                Padding = new Thickness(5),
+                Children =
+                {
+                    new StackLayout { Orientation = StackOrientation.Horizontal, Children = { name, dose, doseUnit } },
+                    instruction
+                }
+            };
         }
         #endregion
 
@@ -542,8 +549,6 @@ namespace DrPrescription.Views
             titleGrid.Children.Add(titleInputLayout);
 
             // Signature
-            var signatureLifecycleEffect = new ViewLifecycleEffect();
-            signatureLifecycleEffect.Loaded += ViewLifecycleEffect_Loaded;
             signatureView = new SignaturePadView
             {
                 HeightRequest = 80,
@@ -554,7 +559,6 @@ namespace DrPrescription.Views
                 SignatureLineColor = Color.DarkGoldenrod,
                 BackgroundColor = Color.LightGoldenrodYellow
             };
-            signatureView.Effects.Add(signatureLifecycleEffect);
             var signatureBorder = new SfBorder
             {
                 BackgroundColor = Color.White,

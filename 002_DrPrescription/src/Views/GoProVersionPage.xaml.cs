@@ -9,7 +9,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using DrPrescription.Resources;
 using System.Threading.Tasks;
-using SpeedyMVP;
 using DrPrescription.Presenters;
 
 namespace DrPrescription.Views

@@ -16,7 +16,6 @@ using Plugin.Settings;
 
 using DrPrescription.Models;
 using DrPrescription.Utils;
-using MyHealth.Models;
 using DrPrescription.Helpers;
 using SpeedyMVP.Infrastructure.Views;
 using System.Threading.Tasks;
@@ -302,7 +301,7 @@ namespace DrPrescription.Views
 
                 if (id == (int)MenuItemType.Review)
                 {
-                    var reviewPopup = new ReviewPopup();
+                    var reviewPopup = new RxLogger.Views.HelpCalendarPopup();
                     var animationOut = new ScaleAnimation()
                     {
                         PositionIn = MoveAnimationOptions.Right,

@@ -117,7 +117,7 @@ namespace DrPrescription.Views
             FrameContainer.Animate("HideAnimation", d =>
             {
                 FrameContainer.HeightRequest = d;
-            }, startingHeight: currentHeight, endingHeight: 170, length: 250, finished: async (d, b) =>
+            }, start: currentHeight, end: 170, length: 250, finished: async (d, b) =>
             {
                 await Task.Delay(300);
                 taskSource.TrySetResult(true);

@@ -1,8 +1,10 @@
-using DrPrescription.Constants;
 using DrPrescription.Converters;
+using DrPrescription.Helpers;
 using DrPrescription.Domain.Models;
 using DrPrescription.Presenters;
 using DrPrescription.Resources;
+using Rg.Plugins.Popup.Animations;
+using Rg.Plugins.Popup.Enums;
 using Rg.Plugins.Popup.Services;
 using SpeedyMVP.Infrastructure.Views;
 using Syncfusion.ListView.XForms;
@@ -32,6 +34,111 @@ namespace DrPrescription.Views
         /// </summary>
         private SfListView lvMedicines;
         private Button btnCancelPrescription;
+
+        private bool patientsChanged;
+
+        public event EventHandler<object> CallbackEvent;
+
+        public HealthManagerPresenter Presenter => new HealthManagerPresenter(this);
+
+        public PatientListViewPage()
+        {
+            InitializeComponent();
+            LoadPatients();
+        }
+
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+
+            // The header shows the patient currently selected in the menu.
+            var patient = PatientSingleton.Instance.CurrentPatient;
+            if (patient != null)
+            {
+                lblPatientName.Text = patient.FullName;
+                lblPatientDOB.Text = patient.BirthDate.Date.ToString("dd MMM yyyy");
+                lblPatientGender.Text = patient.GenderId == 0 ? "Male" : "Female";
+            }
+        }
+
+        /// <summary>
+        /// The menu refreshes its patient picker when this popup closes after a patient was added
+        /// or picked; the picked patient is passed as the argument.
+        /// </summary>
+        protected override void OnDisappearing()
+        {
+            base.OnDisappearing();
+
+            if (CallbackEvent != null && patientsChanged)
+                CallbackEvent.Invoke(this, PatientSingleton.Instance.CurrentPatient);
+        }
+
+        private void LoadPatients()
+        {
+            lvMedicines.ItemsSource = Presenter.GetPatientsWithPatientAlbumGraph().OrderBy(k => k.FullName).ToList();
+        }
+
+        private async void lvMedicines_ItemTapped(object sender, Syncfusion.ListView.XForms.ItemTappedEventArgs e)
+        {
+            var patient = e.ItemData as Patient;
+            if (patient == null)
+                return;
+
+            // A tap picks the patient the way the menu's patient picker does.
+            PatientSingleton.Instance.CurrentPatient = patient;
+            Settings.PatientId = patient.PatientId;
+            patientsChanged = true;
+
+            if (PopupNavigation.Instance.PopupStack.Count > 0)
+                await PopupNavigation.Instance.PopAsync(true);
+        }
+
+        private async void BtnAddPatient_Clicked(object sender, EventArgs e)
+        {
+            btnAddPatient.IsEnabled = false;
+
+            var addPatientProfilePopupPage = new AddPatientProfilePopupPage();
+            addPatientProfilePopupPage.Animation = new ScaleAnimation
+            {
+                PositionIn = MoveAnimationOptions.Right,
+                PositionOut = MoveAnimationOptions.Left
+            };
+            addPatientProfilePopupPage.CallbackEvent += (senderc, ec) =>
+            {
+                patientsChanged = true;
+                LoadPatients();
+            };
+            await PopupNavigation.Instance.PushAsync(addPatientProfilePopupPage, true);
+
+            btnAddPatient.IsEnabled = true;
+        }
+
+        private async void BtnX_Clicked(object sender, EventArgs e)
+        {
+            if (PopupNavigation.Instance.PopupStack.Count > 0)
+                await PopupNavigation.Instance.PopAsync(true);
+        }
+
+        private async void BtnCancelPrescription_Clicked(object sender, EventArgs e)
+        {
+            if (PopupNavigation.Instance.PopupStack.Count > 0)
+                await PopupNavigation.Instance.PopAsync(true);
+        }
+
+        /// <summary>
+        /// Loads one row of the patients list from the card template of LoadDataTemplate.
+        /// </summary>
+        private sealed class MedicineItemTemplate
+        {
+            internal object[] parentValues;
+
+            internal PatientListViewPage root;
+
+            internal object LoadDataTemplate()
+            {
+                return root.LoadDataTemplate().CreateContent();
+            }
+        }
 
         /// <summary>
         /// Hardware back press returns false (popup may close) only while btnX is disabled; while

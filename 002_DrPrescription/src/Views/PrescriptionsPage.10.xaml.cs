@@ -12,6 +12,8 @@ namespace DrPrescription.Views {
         
         private sealed partial class nf {
             
+            internal PrescriptionsPage root;
+            
             /// <summary>
             /// Builds one visual row of the prescriptions list and returns its root border. Each
             /// call creates a fresh set of views, so rows never share controls or spans.
@@ -46,7 +48,7 @@ namespace DrPrescription.Views {
                 // The name scope is attached to the row root, so "gridRef", "topBorder" and
                 // "btnEditPrsRef" resolve within this row only. Every row can then reuse the same
                 // names without clashing.
-                Xamarin.Forms.Internals.NameScope nameScope = new Xamarin.Forms.Internals.NameScope();
+                Xamarin.Forms.Internals.INameScope nameScope = new Xamarin.Forms.Internals.NameScope();
                 Xamarin.Forms.Internals.NameScope.SetNameScope(listTmplateContene, nameScope);
                 nameScope.RegisterName("gridRef", dateRow);
                 // StyleId falls back to the registered name only when nothing set it earlier, so a

@@ -3,8 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 
-using Syncfusion.SfComboBox.XForms;
-using Syncfusion.SfPicker.XForms;
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Graphics;
 using Syncfusion.Pdf.Interactive;
@@ -14,11 +12,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 
-using DrPrescription.CustomRenderers;
 using DrPrescription.Helpers;
-using DrPrescription.ValidationRules;
 using SpeedyMVP.Infrastructure.Views;
-using SpeedyMVP.Infrastructure.Common;
 using DrPrescription.Presenters;
 using DrPrescription.Resources;
 using DrPrescription.Domain.Models;

@@ -18,17 +18,13 @@ using Syncfusion.Pdf;
 using Syncfusion.Drawing;
 using Syncfusion.Pdf.Graphics;
 using Syncfusion.Pdf.Grid;
-using Syncfusion.Pdf.Parsing;
 using System.Threading.Tasks;
 using System.Collections.ObjectModel;
 using DrPrescription.Presenters;
 using DrPrescription.Domain.Models;
-using print.emr.telnorio.com.popups;
 using DrPrescription.Helpers;
-using DrPrescription.Config;
 using Rg.Plugins.Popup.Enums;
 using Rg.Plugins.Popup.Interfaces.Animations;
-using DrPrescription.Enums;
 using Rectangle = Syncfusion.Drawing.RectangleF;
 
 #endregion

@@ -1,4 +1,3 @@
-using DrPrescription.Infrastructure;
 using DrPrescription.Presenters;
 using System;
 using DrPrescription.Domain.Models;

@@ -1,5 +1,3 @@
-using DrPrescription.Enums;
-using DrPrescription.Infrastructure.ViewModels;
 using DrPrescription.Presenters;
 using DrPrescription.Resources;
 using Syncfusion.ListView.XForms;

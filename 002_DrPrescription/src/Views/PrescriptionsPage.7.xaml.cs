@@ -1,6 +1,5 @@
 using DrPrescription.Models;
 using DrPrescription.Presenters;
-using Infrastructure.Files;
 using Newtonsoft.Json;
 using SpeedyMVP.Infrastructure.Views;
 using Xamarin.Forms;
@@ -8,7 +7,6 @@ using Xamarin.Forms.Xaml;
 
 namespace DrPrescription.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PrescriptionsPage : TabbedPage, IHealthManagerView
     {
     }

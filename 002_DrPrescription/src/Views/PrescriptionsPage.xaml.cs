@@ -10,7 +10,6 @@ using Rg.Plugins.Popup.Services;
 using DrPrescription.Datas;
 using System.Collections.Generic;
 using System.Linq;
-using Syncfusion.SfRotator.XForms;
 using Syncfusion.ListView.XForms;
 using Syncfusion.DataSource;
 using Syncfusion.DataSource.Extensions;
@@ -23,7 +22,6 @@ using System.Collections.ObjectModel;
 using DrPrescription.Resources;
 using Rg.Plugins.Popup.Animations;
 using Rg.Plugins.Popup.Enums;
-using DrPrescription.Data;
 
 namespace DrPrescription.Views
 {
@@ -97,6 +95,9 @@ namespace DrPrescription.Views
         public PrescriptionsPage()
         {
             InitializeComponent();        
+            // The group headers of the drugs and referrals lists are built in code.
+            listView.GroupHeaderTemplate = LoadDataTemplate();
+            listViewRef.GroupHeaderTemplate = new DataTemplate(new nf { root = this }.LoadDataTemplate);
             medicineGroupitems = new ObservableCollection<MedicineGroup>();
             MedicineGroupItems = new ObservableCollection<MedicineGroup>();
             CurrentPageChanged += PrescriptionsPage_CurrentPageChanged;

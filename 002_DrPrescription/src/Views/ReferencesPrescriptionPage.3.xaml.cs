@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace DrPrescription.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ReferencesPrescriptionPage : ContentPage, IHealthManagerView
     {
     }

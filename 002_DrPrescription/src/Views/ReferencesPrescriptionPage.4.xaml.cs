@@ -3,7 +3,6 @@ using DrPrescription.Models;
 using DrPrescription.Presenters;
 using SpeedyMVP.Infrastructure.Views;
 using Syncfusion.DataSource;
-using Syncfusion.XForms.Expander;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -62,7 +61,7 @@ namespace DrPrescription.Views
 			CompressedLayout.SetIsHeadless(boxStack, true);
 			var label1 = new Label()
 			{
-				FontSize = Device.RuntimePlatform == Device.UWP ? 18 : Device.OnIdiom(16, 18),
+				FontSize = Device.RuntimePlatform == Device.UWP ? 18 : (Device.Idiom == TargetIdiom.Tablet ? 18 : 16),
 				TextColor = Color.Red,
 				LineBreakMode = LineBreakMode.NoWrap,
 				VerticalTextAlignment = TextAlignment.Center,
@@ -75,7 +74,7 @@ namespace DrPrescription.Views
 			// and name stay on one line each.
 			var label3 = new Label()
 			{
-				FontSize = Device.RuntimePlatform == Device.UWP ? 12 : Device.OnIdiom(12, 14),
+				FontSize = Device.RuntimePlatform == Device.UWP ? 12 : (Device.Idiom == TargetIdiom.Tablet ? 14 : 12),
 				LineBreakMode = LineBreakMode.WordWrap,
 				TextColor = Color.FromRgb(71, 71, 71),
 				VerticalTextAlignment = TextAlignment.Center,
@@ -85,7 +84,7 @@ namespace DrPrescription.Views
 
 			var label2 = new Label()
 			{
-				FontSize = Device.RuntimePlatform == Device.UWP ? 12 : Device.OnIdiom(12, 14),
+				FontSize = Device.RuntimePlatform == Device.UWP ? 12 : (Device.Idiom == TargetIdiom.Tablet ? 14 : 12),
 
 				LineBreakMode = LineBreakMode.NoWrap,
 				TextColor = Color.FromRgb(71, 71, 71),

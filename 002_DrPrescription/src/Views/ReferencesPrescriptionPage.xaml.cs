@@ -3,9 +3,6 @@ using System.Collections.ObjectModel;
 using DrPrescription.Converters;
 using DrPrescription.Domain.Models;
 using DrPrescription.Helpers;
-using DrPrescription.Infrastructure.Services;
-using DrPrescription.Infrastructure.Utility;
-using DrPrescription.Infrastructure.Interfaces;
 using DrPrescription.Presenters;
 using DrPrescription.Resources;
 using Plugin.Settings;
@@ -63,9 +60,10 @@ namespace DrPrescription.Views
 		{
 			InitializeComponent();
 			// Loads patient id 1, so this page always shows that patient's referral prescriptions.
-			// It must run after InitializeComponent, which is what creates listView.
+			// It must run after InitializeComponent, which is what creates listView. The presenter
+			// gives null when that patient has no referral, and the list then stays empty.
 			Patient patient = Presenter.GetPrescriptionsForRefByPatientId(1);
-			listView.ItemsSource = patient.Prescriptions;
+			listView.ItemsSource = patient?.Prescriptions;
 		}
 
 		private void InitializeComponent()
@@ -112,7 +110,7 @@ namespace DrPrescription.Views
 					View = footerGrid
 				};
 			});
-			listView.ItemTemplate = new DataTemplate(LoadItemTemplate);
+			listView.ItemTemplate = rowTemplate;
 
 			mainGrid.Children.Add(listView);
 			Content = mainGrid;

@@ -13,17 +13,12 @@ using Rg.Plugins.Popup.Pages;
 using SpeedyMVP.Infrastructure.Views;
 using DrPrescription.Presenters;
 using DrPrescription.Helpers;
+using DrPrescription.Resources;
 
-using DataTransitionDrPrescription;
 using DrPrescription.Domain.Models;
 using Plugin.Settings;
 using Plugin.InAppBilling;
-using Rg.Plugins.Popup.Animations.Base;
-using DrPrescription.Misc;
-using DrPrescription.Extensions;
 using Xamarin.Essentials;
-using Rg.Plugins.Popup.Interfaces;
-using SpeedyMVP.Infrastructure;
 
 namespace DrPrescription.Views
 {
@@ -186,14 +181,14 @@ namespace DrPrescription.Views
             {
                 if (Connectivity.NetworkAccess != NetworkAccess.Internet)
                 {
-                    await DisplayAlert(Resources.AppResource.NoInternetConnection, Resources.AppResource.MsgPleaseCheckInternetConnection, "OK");
+                    await DisplayAlert(AppResource.NoInternetConnection, AppResource.MsgPleaseCheckInternetConnection, "OK");
                     return false;
                 }
                 // check purchase
                 var connected = await CrossInAppBilling.Current.ConnectAsync();
                 if (!connected)
                 {
-                    await DisplayAlert(Resources.AppResource.MsgUnableToConnect, Resources.AppResource.MsgUnableToConnecttoTheAppStore);
+                    await DisplayAlert(AppResource.MsgUnableToConnect, AppResource.MsgUnableToConnecttoTheAppStore);
                     return false;
                 }
                 purchaseConnected = true;
@@ -225,7 +220,7 @@ namespace DrPrescription.Views
                             catch (Exception err)
                             {
                                 purchaseRestored = false;
-                                await DisplayAlert(Resources.AppResource.MsgError, Resources.AppResource.MsgUnableToRestorePurcahse + err?.ToString());
+                                await DisplayAlert(AppResource.MsgError, AppResource.MsgUnableToRestorePurcahse + err?.ToString());
                             }
                         }
                     }
@@ -237,7 +232,7 @@ namespace DrPrescription.Views
             }
             catch (Exception ex)
             {
-                await DisplayAlert(Resources.AppResource.MsgWarning, Resources.AppResource.MsgIssueConnecting + ex?.ToString());
+                await DisplayAlert(AppResource.MsgWarning, AppResource.MsgIssueConnecting + ex?.ToString());
                 await DisplayAlert("Uh Oh!", "Looks like something has gone wrong, please try again or tap on the Purchase button to attempt to restore this specific purchase.  Code: " + ex.Message);
             }
             finally
@@ -255,14 +250,14 @@ namespace DrPrescription.Views
             {
                 if (Connectivity.NetworkAccess != NetworkAccess.Internet)
                 {
-                    await DisplayAlert(Resources.AppResource.NoInternetConnection, Resources.AppResource.MsgPleaseCheckInternetConnection, "OK");
+                    await DisplayAlert(AppResource.NoInternetConnection, AppResource.MsgPleaseCheckInternetConnection, "OK");
                     return false;
                 }
                 // check purchase
                 var connected = await CrossInAppBilling.Current.ConnectAsync();
                 if (!connected)
                 {
-                    await DisplayAlert(Resources.AppResource.MsgUnableToConnect, Resources.AppResource.MsgUnableToConnecttoTheAppStore);
+                    await DisplayAlert(AppResource.MsgUnableToConnect, AppResource.MsgUnableToConnecttoTheAppStore);
                     return false;
                 }
                 subsConnected = true;
@@ -314,13 +309,13 @@ namespace DrPrescription.Views
                             }
                             catch (Exception ex)
                             {
-                                await DisplayAlert(Resources.AppResource.MsgError, Resources.AppResource.MsgUnableToAcknowledge + ex?.ToString());
+                                await DisplayAlert(AppResource.MsgError, AppResource.MsgUnableToAcknowledge + ex?.ToString());
                             }
                         }
                         else
                         {
                             purchaseRestored = true;
-                            await DisplayAlert(Resources.AppResource.MsgSuccess, Resources.AppResource.MsgSubscriptionAlreadyActivated);
+                            await DisplayAlert(AppResource.MsgSuccess, AppResource.MsgSubscriptionAlreadyActivated);
                         }
                     }
                     else
@@ -358,13 +353,13 @@ namespace DrPrescription.Views
                 {
                     Settings.HasPaidForFullAddIn = true;
                     Presenter.UpdateAddOn(new AddOn() { AddOnId = subfull.AddOnId, IsPurchased = true, ProductId = productfullId, Period = 100000 });
-                    await DisplayAlert(Resources.AppResource.MsgSuccess, Resources.AppResource.MsgPurchaseIsRESTORED);
+                    await DisplayAlert(AppResource.MsgSuccess, AppResource.MsgPurchaseIsRESTORED);
                 }
                 else if (purchaseConnected)
                 {
                     Settings.HasPaidForFullAddIn = false;
                     Presenter.UpdateAddOn(new AddOn() { AddOnId = subfull.AddOnId, IsPurchased = false, ProductId = productfullId, Period = 0 });
-                    await DisplayAlert("Hmmmm!", Resources.AppResource.MsgLooksLike);
+                    await DisplayAlert("Hmmmm!", AppResource.MsgLooksLike);
                 }
             }
             btnActivateFull.IsEnabled = true;
@@ -391,18 +386,18 @@ namespace DrPrescription.Views
                     {
                         Settings.HasPaidForSub1Month = true;
                         Presenter.UpdateAddOn(new AddOn() { AddOnId = subOneMonth.AddOnId, IsPurchased = true, ProductId = productIdSubOneMonth, StartDate = endOneMonthDate, Period = 1 });
-                        await DisplayAlert(Resources.AppResource.MsgSuccess, Resources.AppResource.SubscriptionOneMonthIsRESTORED);
+                        await DisplayAlert(AppResource.MsgSuccess, AppResource.SubscriptionOneMonthIsRESTORED);
                     }
                     else if (subsConnected)
                     {
                         Settings.HasPaidForSub1Month = false;
                         Presenter.UpdateAddOn(new AddOn() { AddOnId = subOneMonth.AddOnId, IsPurchased = false, ProductId = productIdSubOneMonth, Period = 0 });
-                        await DisplayAlert("Hmmmm!", Resources.AppResource.MsgLooksLike);
+                        await DisplayAlert("Hmmmm!", AppResource.MsgLooksLike);
                     }
                 }
                 catch (Exception ex)
                 {
-                    await DisplayAlert(Resources.AppResource.MsgError, ex.Message);
+                    await DisplayAlert(AppResource.MsgError, ex.Message);
                 }
                 finally
                 {
@@ -430,13 +425,13 @@ namespace DrPrescription.Views
                     {
                         Settings.HasPaidForSub3Months = true;
                         Presenter.UpdateAddOn(new AddOn() { AddOnId = subThreeMonth.AddOnId, IsPurchased = true, ProductId = productIdSubThreeMonth, StartDate = endThreeMonthsDate, Period = 3 });
-                        await DisplayAlert(Resources.AppResource.MsgSuccess, Resources.AppResource.SubscriptionThreeMonthIsRESTORED);
+                        await DisplayAlert(AppResource.MsgSuccess, AppResource.SubscriptionThreeMonthIsRESTORED);
                     }
                     else if (subsConnected)
                     {
                         Settings.HasPaidForSub3Months = false;
                         Presenter.UpdateAddOn(new AddOn() { AddOnId = subThreeMonth.AddOnId, IsPurchased = false, ProductId = productIdSubThreeMonth, Period = 0 });
-                        await DisplayAlert("Hmmmm!", Resources.AppResource.MsgLooksLike);
+                        await DisplayAlert("Hmmmm!", AppResource.MsgLooksLike);
                     }
                 }
                 catch (Exception)
@@ -468,13 +463,13 @@ namespace DrPrescription.Views
                     {
                         Settings.HasPaidForSub6Months = true;
                         Presenter.UpdateAddOn(new AddOn() { AddOnId = subsixMonth.AddOnId, IsPurchased = true, ProductId = productIdSubSixMonth, StartDate = endSixMonthsDate, Period = 6 });
-                        await DisplayAlert(Resources.AppResource.MsgSuccess, Resources.AppResource.SubscriptionSixMonthIsRESTORED);
+                        await DisplayAlert(AppResource.MsgSuccess, AppResource.SubscriptionSixMonthIsRESTORED);
                     }
                     else if (subsConnected)
                     {
                         Settings.HasPaidForSub6Months = false;
                         Presenter.UpdateAddOn(new AddOn() { AddOnId = subsixMonth.AddOnId, IsPurchased = false, ProductId = productIdSubSixMonth, Period = 0 });
-                        await DisplayAlert("Hmmmm!", Resources.AppResource.MsgLooksLike);
+                        await DisplayAlert("Hmmmm!", AppResource.MsgLooksLike);
                     }
                 }
                 catch (Exception)
@@ -506,13 +501,13 @@ namespace DrPrescription.Views
                     {
                         Settings.HasPaidForSubOneYear = true;
                         Presenter.UpdateAddOn(new AddOn() { AddOnId = subOneYear.AddOnId, IsPurchased = true, ProductId = productIdSubOneYear, StartDate = endOneYearDate, Period = 12 });
-                        await DisplayAlert(Resources.AppResource.MsgSuccess, Resources.AppResource.Subscription12MonthIsRESTORED);
+                        await DisplayAlert(AppResource.MsgSuccess, AppResource.Subscription12MonthIsRESTORED);
                     }
                     else if (subsConnected)
                     {
                         Settings.HasPaidForSubOneYear = false;
                         Presenter.UpdateAddOn(new AddOn() { AddOnId = subOneYear.AddOnId, IsPurchased = false, ProductId = productIdSubOneYear, Period = 0 });
-                        await DisplayAlert("Hmmmm!", Resources.AppResource.MsgLooksLike);
+                        await DisplayAlert("Hmmmm!", AppResource.MsgLooksLike);
                     }
                 }
                 catch (Exception)

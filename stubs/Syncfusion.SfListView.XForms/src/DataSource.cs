@@ -6,6 +6,8 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 
+using Syncfusion.DataSource.Extensions;
+
 namespace Syncfusion.DataSource
 {
     public class GroupDescriptor
@@ -22,26 +24,6 @@ namespace Syncfusion.DataSource
                 return KeySelector(item);
             return item?.GetType().GetProperty(PropertyName)?.GetValue(item);
         }
-    }
-
-    public class GroupResult
-    {
-        readonly List<object> items = new List<object>();
-
-        internal GroupResult(object key)
-        {
-            Key = key;
-        }
-
-        public object Key { get; }
-
-        /// <summary>The items of the group, in the order of the source.</summary>
-        public IEnumerable Items => items;
-
-        /// <summary>False when the group is collapsed: its items are not shown.</summary>
-        public bool IsExpand { get; internal set; } = true;
-
-        internal void Add(object item) => items.Add(item);
     }
 
     public class DataSource
@@ -133,6 +115,26 @@ namespace Syncfusion.DataSource
 
 namespace Syncfusion.DataSource.Extensions
 {
+    public class GroupResult
+    {
+        readonly List<object> items = new List<object>();
+
+        internal GroupResult(object key)
+        {
+            Key = key;
+        }
+
+        public object Key { get; }
+
+        /// <summary>The items of the group, in the order of the source.</summary>
+        public IEnumerable Items => items;
+
+        /// <summary>False when the group is collapsed: its items are not shown.</summary>
+        public bool IsExpand { get; internal set; } = true;
+
+        internal void Add(object item) => items.Add(item);
+    }
+
     public static class DataSourceExtensions
     {
         /// <summary>The items of a non-generic sequence, as a list of T.</summary>

@@ -9,6 +9,7 @@ using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Linq;
 using Syncfusion.DataSource;
+using Syncfusion.DataSource.Extensions;
 using Xamarin.Forms;
 
 namespace Syncfusion.ListView.XForms

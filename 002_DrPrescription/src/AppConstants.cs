@@ -1,0 +1,44 @@
+namespace DrPrescription
+{
+    /// <summary>
+    /// The store's product ids, the installed database's version and name, and the names of the
+    /// popup pages opened by name.
+    /// </summary>
+    public static class AppConstants
+    {
+        #region Database
+
+        /// <summary>
+        /// Kept in one place, in the current model's AppConstants.
+        /// </summary>
+        public const int NewDbVersion = DrPrescription.Domain.Models.AppConstants.NewDbVersion;
+        public const string NewDbName = DrPrescription.Domain.Models.AppConstants.NewDbName;
+
+        #endregion Database
+
+        #region Products
+
+        /// <summary>
+        /// The same ids are in the AddOn rows of the shipped database.
+        /// </summary>
+        public const string ActivateRestoreDataProductId = "drprescription.restoredata";
+        public const string RemoveAdsProductId = "drprescription.removeads";
+        public const string ActivateFullVersionProductId = "drprescription.fullversion";
+        public const string SubOneMonthProductId = "drprescription.sub.onemonth";
+        public const string SubThreeMonthsProductId = "drprescription.sub.threemonths";
+        public const string SubSixMonthsProductId = "drprescription.sub.sixmonths";
+        public const string SubOneYearProductId = "drprescription.sub.oneyear";
+
+        #endregion Products
+
+        #region Popup pages
+
+        public const string DefaultPopupPage = "DefaultPopupPage";
+        public const string AddMedicinePopupPage = "AddMedicinePopupPage";
+        public const string EditDeleteMedicinePopupPage = "EditDeleteMedicinePopupPage";
+        public const string SignPadPage = "SignPadPage";
+        public const string UserRegisterPopupPage = "UserRegisterPopupPage";
+
+        #endregion Popup pages
+    }
+}
