@@ -93,14 +93,6 @@ namespace DrPrescription.Host
         }
 
         /// <summary>
-        /// A popup on screen waits for the user.
-        /// </summary>
-        static bool PopupWaitsForUser()
-        {
-            return PopupNavigation.Instance.PopupStack.Count > 0;
-        }
-
-        /// <summary>
         /// A popup is platform-enabled before it shows; the popup layer itself sends its
         /// Appearing and Disappearing.
         /// </summary>

@@ -157,13 +157,14 @@ namespace DrPrescription.Host
         }
 
         /// <summary>
-        /// Runs the main loop on the calling thread until the app is idle (nothing left to run,
-        /// or all that is left waits for an answer to a dialog). An exception that the app did
+        /// Runs the main loop on the calling thread until the app is idle: nothing left to run
+        /// (an async void handler still under way is waited for, up to a second of quiet), or all
+        /// that is left waits for an answer to a dialog. An exception that the app did
         /// not catch on the main thread (an async void handler's) comes out of here.
         /// </summary>
         public static void Pump()
         {
-            Loop.Pump(PumpTimeout, () => PendingDialog != null || PopupWaitsForUser());
+            Loop.Pump(PumpTimeout, () => PendingDialog != null);
         }
 
         /// <summary>
