@@ -9,8 +9,6 @@ namespace DrPrescription.Views
     /// </summary>
     public class MainPage : FlyoutPage
     {
-        readonly NavigationPage homePage;
-
         public MainPage()
         {
             FlyoutLayoutBehavior = FlyoutLayoutBehavior.Popover;
@@ -18,18 +16,19 @@ namespace DrPrescription.Views
             Flyout = new MenuPage();
 
             // PrescriptionsPage needs a NavigationPage for its title view and toolbar.
-            homePage = new NavigationPage(new PrescriptionsPage());
-            Detail = homePage;
+            Detail = new NavigationPage(new PrescriptionsPage());
         }
 
         /// <summary>
-        /// Only Home comes here: MenuPage opens the other entries itself, as popups.
+        /// Only Home comes here: MenuPage opens the other entries itself, as popups. Home shows a
+        /// new PrescriptionsPage, which loads the prescriptions of the patient and clinic chosen
+        /// in the menu (choosing one clears the menu's selection, so that Home is tapped again).
         /// </summary>
         public Task NavigateFromMenu(int id)
         {
-            if (id == (int)MenuItemType.Home && Detail != homePage)
+            if (id == (int)MenuItemType.Home)
             {
-                Detail = homePage;
+                Detail = new NavigationPage(new PrescriptionsPage());
             }
 
             IsPresented = false;

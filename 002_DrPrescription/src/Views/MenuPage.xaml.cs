@@ -183,7 +183,7 @@ namespace DrPrescription.Views
                     if (patients.Count > Settings.PatientIndex)
                     {
                         patientpicker.SelectedIndex = Settings.PatientIndex;
-                        PatientSingleton.Instance.CurrentPatient = patients[this.patientpicker.SelectedIndex];
+                        PatientSingleton.Instance.CurrentPatient = (Patient)this.patientpicker.SelectedItem;
                     }
                 }
             }
@@ -960,6 +960,10 @@ namespace DrPrescription.Views
                             }
 
                         }
+                        else
+                        {
+                            purchaseRestored = true;
+                        }
 
                         #endregion
                     }
@@ -1004,29 +1008,31 @@ namespace DrPrescription.Views
 
             if (patients.Count > 0)
             {
-                patientpicker.SelectedIndex = patients.Count - 1;
+                patientpicker.SelectedItem = patients[patients.Count - 1];
             }
         }
 
         private void CallbackRefreshPatientListCalled()
         {
+            var currentPatient = PatientSingleton.Instance.CurrentPatient;
             patients = Presenter.GetPatientsWithPatientAlbumGraph();
             patientpicker.ItemsSource = patients.OrderBy(k => k.FullName).ToList();
 
             if (patients.Count > 0)
             {
-                patientpicker.SelectedIndex = patients.Count - 1;
+                patientpicker.SelectedItem = patients.FirstOrDefault(k => k.PatientId == currentPatient?.PatientId) ?? patients[patients.Count - 1];
             }
         }
 
         private void CallbackRefreshClinicListCalled()
         {
+            var currentClinic = ClinicSingleton.Instance.CurrentClinic;
             clinics = Presenter.GetClinics();
             Clinicpicker.ItemsSource = clinics.ToList();
 
             if (clinics.Count > 0)
             {
-                Clinicpicker.SelectedIndex = clinics.Count - 1;
+                Clinicpicker.SelectedItem = clinics.FirstOrDefault(k => k.ClinicId == currentClinic?.ClinicId) ?? clinics[clinics.Count - 1];
             }
         }
 

@@ -173,14 +173,14 @@ namespace DrPrescription.Domain.Models.Repositories
 		}
 
 		/// <summary>
-		/// Both right joins keep only patients that have an album with photos.
+		/// Every patient, with its album and photos where it has them (ThePatientAlbum null otherwise).
 		/// </summary>
 		public IList<Patient> GetPatientsWithPatientAlbumGraph()
 		{
 			List<Patient> patients = new List<Patient>();
 			var dbcommand = DataAccessRepository.Query<Patient>()
-						.Join<Patient, Album>(JoinType.RightJoin, i => i.ThePatientAlbum, (i, u) => i.PatientId == u.PatientId)
-						.Join<Album, Photo>(JoinType.RightJoin, e => e.Photos, (e, c) => e.AlbumId == c.AlbumId)
+						.Join<Patient, Album>(JoinType.LeftJoin, i => i.ThePatientAlbum, (i, u) => i.PatientId == u.PatientId)
+						.Join<Album, Photo>(JoinType.LeftJoin, e => e.Photos, (e, c) => e.AlbumId == c.AlbumId)
 						.BuildSqlQuery();
 			return patients = (List<Patient>)this.DataAccessRepository.QueryToEntitiesRelationship<Patient>(dbcommand.CommandText, patients);
 		}
