@@ -3,20 +3,20 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using DrPrescription.Domain.Models;
-using DrPrescription.Domain.Models.Services;
+using DrPrescription.Presenters;
 using Xunit;
 
 namespace DrPrescription.Tests.Domain
 {
     /// <summary>
-    /// The current generation's service on a database made from the shipped asset. The presenter
-    /// (002) only passes these calls through after its guards.
+    /// The presenter, as the views call it, over the current generation's service on a database
+    /// made from the shipped asset.
     /// </summary>
     [Collection("Database")]
-    public class HealthManagerServiceTests : IDisposable
+    public class HealthManagerPresenterTests : IDisposable
     {
         private readonly DomainDatabase m_db = new DomainDatabase();
-        private readonly HealthManagerService m_service = new HealthManagerService();
+        private readonly HealthManagerPresenter m_service = new HealthManagerPresenter(null);
 
         public void Dispose()
         {
