@@ -39,6 +39,7 @@ namespace DrPrescription.Host
         /// The alerts, action sheets and prompts shown since the last start, oldest first.
         /// </summary>
         public static readonly List<HostDialog> Dialogs = new List<HostDialog>();
+        static object subscriber;
 
         public static readonly List<Uri> OpenedUris = new List<Uri>();
 
@@ -77,7 +78,8 @@ namespace DrPrescription.Host
             DependencyService.Register<ISystemResourcesProvider, HostSystemResourcesProvider>();
             DependencyService.Register<IDeserializer, HostPropertiesStore>();
 
-            var subscriber = new object();
+            // MessagingCenter holds its subscribers weakly: keep this one for the process's life.
+            subscriber = new object();
             MessagingCenter.Subscribe<Page, AlertArguments>(subscriber, Page.AlertSignalName, (page, args) => Dialogs.Add(new HostDialog(page, args)));
             MessagingCenter.Subscribe<Page, ActionSheetArguments>(subscriber, Page.ActionSheetSignalName, (page, args) => Dialogs.Add(new HostDialog(page, args)));
             MessagingCenter.Subscribe<Page, PromptArguments>(subscriber, Page.PromptSignalName, (page, args) => Dialogs.Add(new HostDialog(page, args)));

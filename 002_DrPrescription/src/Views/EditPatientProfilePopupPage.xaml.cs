@@ -110,7 +110,7 @@ namespace DrPrescription.Views
             }
             if (ePhone.Text == null || ePhone.Text.Trim() == string.Empty)
             {
-                await this.DisplayAlert(DrPrescription.Resources.AppResource.MsgWarning, DrPrescription.Resources.AppResource.MsgDispenseMustHaveValue);
+                await this.DisplayAlert(DrPrescription.Resources.AppResource.MsgWarning, DrPrescription.Resources.AppResource.MsgPhoneMustHaveValue);
                 btnSavePrescription.IsEnabled = true;
                 return;
             }
