@@ -138,9 +138,10 @@ namespace DrPrescription.Views
             }
             else
             {
-                // A picked drug keeps its name in upper case, while a typed one is saved as
-                // entered.
-                aMed.Name = ((Medicine)cboxMedicine.SelectedItem).Name.ToUpper();
+                // A picked drug keeps its name in upper case and its stored id, while a typed one
+                // is saved as entered. The list offers MedicineData items.
+                aMed.Name = ((MedicineData)cboxMedicine.SelectedItem).Name.ToUpper();
+                aMed.MedicineDataId = ((MedicineData)cboxMedicine.SelectedItem).MedicineDataId;
             }
 
 

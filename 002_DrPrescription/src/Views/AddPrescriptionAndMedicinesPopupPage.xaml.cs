@@ -87,6 +87,8 @@ namespace DrPrescription.Views
                 lblPatientGender.Text = "Female";
             }
             lblHpName.Text = "DR. " + theHealthPro.Name;
+            // The doctor shown is the one saved; this page has no picker to choose another.
+            selectedhealthprofessionalid = theHealthPro.HealthProfessionalId;
             lblClinicName.Text = "(" + theClinic.Name + ")";
         }
 
@@ -185,8 +187,8 @@ namespace DrPrescription.Views
 
             thePrescription.AssignmentDate = DateTime.Now;
 
-            // This id is set only by the health professional picker; if no professional was picked
-            // it keeps the default of 0.
+            // The current doctor's id, set when the page was built (or by the health professional
+            // picker, where a page has one).
             thePrescription.HealthProfessionalId = selectedhealthprofessionalid;
             // The patient id comes from Settings, while the header labels come from
             // PatientSingleton; both need to point at the same patient.

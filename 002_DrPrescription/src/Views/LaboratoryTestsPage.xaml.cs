@@ -15,6 +15,7 @@ using System.Linq;
 using SpeedyMVP.Infrastructure.Models;
 using Syncfusion.Pdf.Grid;
 using Syncfusion.XForms.TextInputLayout;
+using PCLAppConfig;
 
 namespace DrPrescription.Views
 {
@@ -269,8 +270,11 @@ namespace DrPrescription.Views
                 tr.FieldResults.Add(fieldResult);
 
             }
-            // The test result is inserted before its field results.
-            Presenter.InsertTestResult(tr);
+            // The test result, of the type picked, is inserted before its field results, which
+            // then take its new id.
+            tr.LabTestTypeId = selectedLabTestTypeid;
+            int testResultId = Presenter.InsertTestResult(tr);
+            tr.FieldResults.ForEach(f => f.TestResultId = testResultId);
 
             Presenter.InsertFieldResultsViaUOW(tr.FieldResults);
         }
@@ -450,11 +454,11 @@ namespace DrPrescription.Views
             // Windows targets go to a separate save service. All others use ISave.
             if (Device.OS == TargetPlatform.WinPhone || Device.OS == TargetPlatform.Windows)
             {
-                DependencyService.Get<DrPrescription.Helpers.ISaveWindowsPhone>().Save(pdfToSaveFileName, "application/pdf", stream);
+                DependencyService.Get<DrPrescription.Helpers.ISaveWindowsPhone>().Save(ConfigurationManager.TheRootPath, pdfToSaveFileName, stream);
             }
             else
             {
-                DependencyService.Get<DrPrescription.Helpers.ISave>().Save(pdfToSaveFileName, "application/pdf", stream);
+                DependencyService.Get<DrPrescription.Helpers.ISave>().Save(ConfigurationManager.TheRootPath, pdfToSaveFileName, stream);
             }
         }
 

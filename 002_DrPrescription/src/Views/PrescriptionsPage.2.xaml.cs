@@ -146,9 +146,9 @@ namespace DrPrescription.Views
 
                 strTemp = "M";
 
-                // Only GenderId 2 is shown as F. Every other value, including unset ones, prints
-                // M.
-                if (spatient.GenderId == 2)
+                // GenderId 1 (the patient forms' F) is shown as F. Every other value, including
+                // unset ones, prints M.
+                if (spatient.GenderId == 1)
                 {
                     strTemp = "F";
                 }
@@ -420,7 +420,7 @@ namespace DrPrescription.Views
 
                 strTemp = "M";
 
-                if (spatient.GenderId == 2)
+                if (spatient.GenderId == 1)
                 {
                     strTemp = "F";
                 }

@@ -481,30 +481,23 @@ namespace DrPrescription.Views
                         // Free users may add drug prescriptions only while the count loaded for
                         // this clinic is 3 or less. The value comes from the last
                         // ExecuteLoadItemsCommandAsync run and stays 0 if the patient had no
-                        // prescriptions loaded. At 4 or more, any paid flag lets the click pass,
-                        // but on that path no popup is opened.
-                        if (prescriptionsnbr > 3 )
+                        // prescriptions loaded. At 4 or more, any paid flag lets the click pass
+                        // to the add popup.
+                        // Any one of these paid flags lifts the limit. With none set, the user is
+                        // warned and offered the upgrade popup in place of the add popup.
+                        if (prescriptionsnbr > 3 && !(Settings.HasPaidForSub1Month || Settings.HasPaidForSub3Months || Settings.HasPaidForSub6Months || Settings.HasPaidForSubOneYear || Settings.HasPaidForFullAddIn))
                         {
-                            // Any one of these paid flags lifts the limit. With none set, the user
-                            // is warned and offered the upgrade popup in place of the add popup.
-                            if (Settings.HasPaidForSub1Month || Settings.HasPaidForSub3Months || Settings.HasPaidForSub6Months || Settings.HasPaidForSubOneYear || Settings.HasPaidForFullAddIn)
-                            {
+                            await DisplayAlert(AppResource.MsgWarning, AppResource.MsgCanNotExcedThreePresc);
 
-                            }
-                            else
+                            var popactive = new ActivateFullVersionPopup();
+                            var animationactive = new ScaleAnimation
                             {
-                                await DisplayAlert(AppResource.MsgWarning, AppResource.MsgCanNotExcedThreePresc);
-
-                                var popactive = new ActivateFullVersionPopup();
-                                var animationactive = new ScaleAnimation
-                                {
-                                    PositionIn = MoveAnimationOptions.Right,
-                                    PositionOut = MoveAnimationOptions.Left
-                                };
-                                popactive.Animation = animationactive;
-                                popactive.fromMenu = false;
-                                await PopupNavigation.Instance.PushAsync(popactive);
-                            }
+                                PositionIn = MoveAnimationOptions.Right,
+                                PositionOut = MoveAnimationOptions.Left
+                            };
+                            popactive.Animation = animationactive;
+                            popactive.fromMenu = false;
+                            await PopupNavigation.Instance.PushAsync(popactive);
 
                         }
                         else
@@ -613,6 +606,13 @@ namespace DrPrescription.Views
                     };
                     popmede.Animation = animationmed;
                     popmede.BindingContext = dataItem.TheMedicine;
+                    // The edit popup hands back the changed line (same MedicineId); it is saved
+                    // under the same prescription before the list reloads.
+                    popmede.CallbackMethod += (m) =>
+                    {
+                        m.PrescriptionId = dataItem.TheMedicine.PrescriptionId;
+                        Presenter.UpdateMedicine(m);
+                    };
                     popmede.CallbackEvent += (senderc, ec) =>
                     {
                         CallbackRefreshPrescriptionCalled();
