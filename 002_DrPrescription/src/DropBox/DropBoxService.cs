@@ -40,11 +40,16 @@ namespace DrPrescription.DropBox
         private Uri RedirectUri => new Uri("https://www.dropbox.com/1/oauth2/redirect_receiver");
 
         /// <summary>
-        /// Returns null after raising OnAuthenticated when a token is already held. Otherwise the
-        /// caller must display the returned WebView.
+        /// Returns null after raising OnAuthenticated when a token is already held or was saved in
+        /// the application properties. Otherwise the caller must display the returned WebView.
         /// </summary>
         public async Task<WebView> Authorize()
         {
+            if (string.IsNullOrWhiteSpace(AccessToken) && GetAccessTokenFromSettings())
+            {
+                return null;
+            }
+
             if (!string.IsNullOrWhiteSpace(AccessToken))
             {
                 OnAuthenticated?.Invoke();

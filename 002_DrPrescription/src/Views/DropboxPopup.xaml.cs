@@ -1,9 +1,11 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using Dropbox.Api.Files;
 using DrPrescription.DropBox;
+using DrPrescription.Helpers;
 using DrPrescription.Resources;
 using PCLAppConfig;
 using Rg.Plugins.Popup.Animations;
@@ -29,6 +31,11 @@ namespace DrPrescription.Views
         public MenuPage menuPage;
 
         private readonly DropBoxService dropBoxService = new DropBoxService();
+
+        /// <summary>
+        /// A database larger than one chunk goes up in an upload session, this many bytes at a time.
+        /// </summary>
+        private const int ChunkSize = 4 * 1024 * 1024;
 
         public DropboxPopup()
         {
@@ -60,10 +67,23 @@ namespace DrPrescription.Views
 
         private async Task BackupAsync()
         {
-            FileMetadata metadata;
-            using (var stream = File.OpenRead(DatabasePath))
+            FileMetadata metadata = null;
+            try
             {
-                metadata = await dropBoxService.BackupFileAsync(stream, "/" + Settings.InstalledDbName);
+                using (var stream = File.OpenRead(DatabasePath))
+                {
+                    if (stream.Length > ChunkSize)
+                    {
+                        metadata = await dropBoxService.UploadChunked("/" + Settings.InstalledDbName, stream, ChunkSize, WriteModes.Overwrite, CancellationToken.None, new PercentProgressDisplay(stream.Length));
+                    }
+                    else
+                    {
+                        metadata = await dropBoxService.BackupFileAsync(stream, "/" + Settings.InstalledDbName);
+                    }
+                }
+            }
+            catch (Exception)
+            {
             }
             if (metadata != null)
                 await DisplayAlert(AppResource.MsgSuccess, AppResource.MsgSavedSuccessfully);
@@ -83,7 +103,8 @@ namespace DrPrescription.Views
         }
 
         /// <summary>
-        /// The backup tapped replaces the database file.
+        /// The backup tapped replaces the database file; the app's pages are then made again, so that they
+        /// show its rows.
         /// </summary>
         private async void LvBackups_ItemTapped(object sender, Syncfusion.ListView.XForms.ItemTappedEventArgs e)
         {
@@ -91,10 +112,11 @@ namespace DrPrescription.Views
             if (backup == null)
                 return;
 
-            var bytes = await dropBoxService.DownloadFile(backup.PathLower);
+            var bytes = await dropBoxService.DownloadFile(backup.PathDisplay);
             if (bytes != null)
             {
                 File.WriteAllBytes(DatabasePath, bytes);
+                ((App)Application.Current).ReloadApp(Application.Current.Properties["currentLanguage"] as string);
                 await DisplayAlert(AppResource.MsgSuccess, AppResource.MsgSavedSuccessfully);
             }
             else
