@@ -85,6 +85,14 @@ namespace SpeedyData.DataAccess
             return Fold(sql, Shape<T>(sql, tablesInOrder), result);
         }
 
+        /// <summary>
+        /// The same, with the values of the SQL's @names given as parameters.
+        /// </summary>
+        public ICollection<T> QueryToEntitiesRelationship<T>(string sql, Type[] tablesInOrder, ICollection<T> result, IDictionary<string, object> parameters)
+        {
+            return Fold(sql, Shape<T>(sql, tablesInOrder), result, parameters.ToList());
+        }
+
         public async Task<ICollection<T>> QueryToEntitiesRelationshipAsync<T>(string sql, ICollection<T> result)
         {
             QueryShape shape = Shape<T>(sql, null);
@@ -322,10 +330,10 @@ namespace SpeedyData.DataAccess
             return shape;
         }
 
-        private ICollection<T> Fold<T>(string sql, QueryShape shape, ICollection<T> result)
+        private ICollection<T> Fold<T>(string sql, QueryShape shape, ICollection<T> result, List<KeyValuePair<string, object>> parameters = null)
         {
             using (SqliteConnection connection = Open())
-            using (SqliteCommand command = Command(connection, sql))
+            using (SqliteCommand command = Command(connection, sql, parameters))
             using (SqliteDataReader reader = command.ExecuteReader())
             {
                 var folder = new GraphFolder<T>(shape, ColumnCounts(connection, shape.Tables, reader.FieldCount), result);

@@ -28,12 +28,13 @@ namespace DrPrescription.Tests.Data
         /// <summary>
         /// Runs one SQL statement of the test's own and returns the first value it gives.
         /// </summary>
-        public object Execute(string sql)
+        public object Execute(string sql, params object[] values)
         {
             using (SqliteConnection connection = Open())
             using (SqliteCommand command = connection.CreateCommand())
             {
                 command.CommandText = sql;
+                for (int i = 0; i < values.Length; i++) command.Parameters.AddWithValue("$p" + i, values[i]);
                 return command.ExecuteScalar();
             }
         }

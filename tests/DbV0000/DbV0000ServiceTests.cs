@@ -64,7 +64,7 @@ namespace DrPrescription.Tests.Data
         {
             int patientId = PatientWithPrescriptions("Lopes");
             PatientWithPrescriptions("Silva");
-            m_db.Execute("INSERT INTO UnitsInfo (PatientId, WeightUnitId, HeightUnitId, PulseUnitId) VALUES (" + patientId + ", 1, 2, 3)");
+            m_db.Execute("INSERT INTO UnitsInfo (PatientId, WeightUnitId, HeightUnitId, PulseUnitId) VALUES ($p0, 1, 2, 3)", patientId);
 
             // Hand-written SQL with its Type[]: only prescriptions that have medicines.
             Patient bySql = m_service.GetPrescriptionsForMedicinesByPatientId(patientId);

@@ -234,7 +234,7 @@ namespace DrPrescription.Tests.Drugs
             return id;
         }
 
-        List<object[]> Rows(string sql)
+        List<object[]> Rows(string sql, params object[] values)
         {
             var rows = new List<object[]>();
             using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, DrPrescription.Domain.Models.AppConstants.NewDbName)))
@@ -243,6 +243,7 @@ namespace DrPrescription.Tests.Drugs
                 using (SqliteCommand command = connection.CreateCommand())
                 {
                     command.CommandText = sql;
+                    for (int i = 0; i < values.Length; i++) command.Parameters.AddWithValue("$p" + i, values[i]);
                     using (SqliteDataReader reader = command.ExecuteReader())
                     {
                         while (reader.Read())
@@ -395,7 +396,7 @@ namespace DrPrescription.Tests.Drugs
             });
             Click(Named<Button>(edit, "btnSaveMedicine"));
 
-            object[] line = Rows("select MedicineId, Dose, DoseUnit, PrescriptionId from Medicine where MedicineId = " + bisoprolol).Single();
+            object[] line = Rows("select MedicineId, Dose, DoseUnit, PrescriptionId from Medicine where MedicineId = $p0", bisoprolol).Single();
             Assert.Equal(new object[] { bisoprolol, 10d, "mcg", (long)a1 }, line);
             Assert.Equal(10d, DrugList.DataSource.Groups.Single().Items.Cast<MedicineGroup>().Single(m => m.TheMedicine.MedicineId == bisoprolol).TheMedicine.Dose);
 
@@ -448,11 +449,11 @@ namespace DrPrescription.Tests.Drugs
             Click(Field<Button>(renew, "btnSavePrescription"));
 
             Assert.Empty(HostPlatform.Popups);
-            object[] renewed = Rows("select PrescriptionId, Title, HealthProfessionalId, PatientId, ClinicId, SignatureBytes from Prescription where PrescriptionId <> " + a1).Single();
+            object[] renewed = Rows("select PrescriptionId, Title, HealthProfessionalId, PatientId, ClinicId, SignatureBytes from Prescription where PrescriptionId <> $p0", a1).Single();
             Assert.Equal(new object[] { "A1", (long)doctor, (long)ann, (long)north }, renewed.Skip(1).Take(4));
             Assert.Equal(StoredSignature, (byte[])renewed[5]);
-            Assert.Equal(new[] { "aspirin", "bisoprolol" }, Rows("select Name from Medicine where PrescriptionId = " + renewed[0] + " order by Name").Select(r => (string)r[0]));
-            Assert.Equal(2, Rows("select * from Medicine where PrescriptionId = " + a1).Count);
+            Assert.Equal(new[] { "aspirin", "bisoprolol" }, Rows("select Name from Medicine where PrescriptionId = $p0 order by Name", renewed[0]).Select(r => (string)r[0]));
+            Assert.Equal(2, Rows("select * from Medicine where PrescriptionId = $p0", a1).Count);
             Assert.Equal(new[] { (int)(long)renewed[0], a1 }, DrugList.DataSource.Groups.Select(g => (int)g.Key));
         }
 

@@ -88,7 +88,7 @@ namespace DrPrescription.Tests.People
                 .ToList();
         }
 
-        List<string[]> Rows(string sql)
+        List<string[]> Rows(string sql, params object[] values)
         {
             var rows = new List<string[]>();
             using (var connection = new SqliteConnection("Data Source=" + Path.Combine(folder, AppConstants.NewDbName) + ";Pooling=False"))
@@ -96,6 +96,7 @@ namespace DrPrescription.Tests.People
                 connection.Open();
                 SqliteCommand command = connection.CreateCommand();
                 command.CommandText = sql;
+                for (int i = 0; i < values.Length; i++) command.Parameters.AddWithValue("$p" + i, values[i]);
                 using (SqliteDataReader reader = command.ExecuteReader())
                 {
                     while (reader.Read())
@@ -385,7 +386,7 @@ namespace DrPrescription.Tests.People
 
             Assert.Same(add, HostPlatform.Popups.Single());
             string id = Assert.Single(Rows("SELECT HealthProfessionalSpecialityId FROM HealthProfessionalSpeciality WHERE Speciality = 'GERIATRICS'"))[0];
-            Assert.Equal(new[] { "1", "2", "3", "4", "5" }, Rows("SELECT LanguageId FROM HealthProfessionalSpecialityTranslation WHERE Speciality = 'GERIATRICS' AND HealthProfessionalSpecialityId = " + id + " ORDER BY LanguageId").Select(r => r[0]));
+            Assert.Equal(new[] { "1", "2", "3", "4", "5" }, Rows("SELECT LanguageId FROM HealthProfessionalSpecialityTranslation WHERE Speciality = $p0 AND HealthProfessionalSpecialityId = $p1 ORDER BY LanguageId", "GERIATRICS", id).Select(r => r[0]));
             Assert.Contains("GERIATRICS", Named<Picker>(add, "professionalSpecialityTypePicker").Items);
         }
     }

@@ -154,9 +154,9 @@ namespace DrPrescription.Domain.Models.Repositories
 			var Query = "SELECT * ";
 			Query = Query + " FROM (Album t0  ";
 			Query = Query + "Left JOIN Photo t1 ON ([t0].[AlbumId] = [t1].[AlbumId]))";
-			Query = Query + "WHERE [t0].[MedReportId]=" + m_eventId;
+			Query = Query + "WHERE [t0].[MedReportId]=@MedReportId";
 			List<Album> ReturnList = new List<Album>();
-			ReturnList = (List<Album>)DataAccessRepository.QueryToEntitiesRelationship<Album>(Query, new Type[] { new Album().GetType(), new Photo().GetType() }, ReturnList);
+			ReturnList = (List<Album>)DataAccessRepository.QueryToEntitiesRelationship<Album>(Query, new Type[] { new Album().GetType(), new Photo().GetType() }, ReturnList, new Dictionary<string, object> { { "@MedReportId", m_eventId } });
 			return ReturnList.FirstOrDefault();
 		}
 	}

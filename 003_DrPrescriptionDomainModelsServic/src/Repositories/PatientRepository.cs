@@ -197,13 +197,13 @@ namespace DrPrescription.Domain.Models.Repositories
 			   vsql +="inner JOIN Prescription t1 ON ([t0].[PatientId] = [t1].[PatientId]))";
 			   vsql +="left JOIN LabTestRef t2 ON ([t1].[PrescriptionId] = [t2].[PrescriptionId]) ";
 			   vsql +="left JOIN OtherRef t3 ON ([t1].[PrescriptionId] = [t3].[PrescriptionId])";
-			   vsql += "where (t0.[PatientId]=" + m_patientId.ToString() + " and (t2.[LabTestRefId] not null or t3.[OtherRefId] not null))";
+			   vsql += "where (t0.[PatientId]=@PatientId and (t2.[LabTestRefId] not null or t3.[OtherRefId] not null))";
 			List<Patient> trans = new List<Patient>();
 			// The four types follow the t0 to t3 table order in the SELECT.
 			trans = (List<Patient>)DataAccessRepository.QueryToEntitiesRelationship<Patient>(
 				vsql,
 				new Type[] { (new Patient()).GetType(), (new Prescription()).GetType(), (new LabTestRef()).GetType() ,(new OtherRef()).GetType()},
-				 trans);
+				 trans, new Dictionary<string, object> { { "@PatientId", m_patientId } });
 
 			return trans.FirstOrDefault();
 		}
@@ -218,12 +218,12 @@ namespace DrPrescription.Domain.Models.Repositories
 			vsql += " FROM (Patient t0 ";
 			vsql += "inner JOIN Prescription t1 ON ([t0].[PatientId] = [t1].[PatientId]))";
 			vsql += "left JOIN MedReport t2 ON ([t1].[PrescriptionId] = [t2].[PrescriptionId]) ";
-			vsql += "where (t0.[PatientId]=" + m_patientId.ToString() + " and (t2.[MedReportId] not null ))";
+			vsql += "where (t0.[PatientId]=@PatientId and (t2.[MedReportId] not null ))";
 			List<Patient> trans = new List<Patient>();
 			trans = (List<Patient>)DataAccessRepository.QueryToEntitiesRelationship<Patient>(
 				vsql,
 				new Type[] { (new Patient()).GetType(), (new Prescription()).GetType(), (new MedReport()).GetType() },
-				 trans);
+				 trans, new Dictionary<string, object> { { "@PatientId", m_patientId } });
 
 			return trans.FirstOrDefault();
 		}
@@ -238,12 +238,12 @@ namespace DrPrescription.Domain.Models.Repositories
 			vsql += " FROM (Patient t0 ";
 			vsql += "inner JOIN Prescription t1 ON ([t0].[PatientId] = [t1].[PatientId]))";
 			vsql += "left JOIN Medicine t2 ON ([t1].[PrescriptionId] = [t2].[PrescriptionId]) ";
-			vsql += "where (t0.[PatientId]=" + m_patientId.ToString() + " and (t2.[MedicineId] not null))";
+			vsql += "where (t0.[PatientId]=@PatientId and (t2.[MedicineId] not null))";
 			List<Patient> trans = new List<Patient>();
 			trans = (List<Patient>)DataAccessRepository.QueryToEntitiesRelationship<Patient>(
 				vsql,
 				new Type[] { (new Patient()).GetType(), (new Prescription()).GetType(), (new Medicine()).GetType() },
-				 trans);
+				 trans, new Dictionary<string, object> { { "@PatientId", m_patientId } });
 
 			return trans.FirstOrDefault();
 		}

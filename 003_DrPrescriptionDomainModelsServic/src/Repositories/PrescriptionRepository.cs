@@ -158,9 +158,9 @@ namespace DrPrescription.Domain.Models.Repositories
 			var cmd = "SELECT * ";
 			cmd += " FROM (Album t0  ";
 			cmd += "Left JOIN Photo t1 ON ([t0].[AlbumId] = [t1].[AlbumId]))";
-			cmd += "WHERE [t0].[PrescriptionId]=" + m_eventId.ToString();
+			cmd += "WHERE [t0].[PrescriptionId]=@PrescriptionId";
 
-			rows = (List<Album>)DataAccessRepository.QueryToEntitiesRelationship<Album>(cmd, new Type[] { new Album().GetType(), new Photo().GetType() }, rows);
+			rows = (List<Album>)DataAccessRepository.QueryToEntitiesRelationship<Album>(cmd, new Type[] { new Album().GetType(), new Photo().GetType() }, rows, new Dictionary<string, object> { { "@PrescriptionId", m_eventId } });
 			return rows.FirstOrDefault();
 		}
 	}
