@@ -1,3 +1,4 @@
+// Part of the host: a stand-in for the phone platform head (headless Xamarin.Forms) that starts the app here.
 using System;
 using System.IO;
 using System.Collections.Generic;
