@@ -57,13 +57,3 @@ namespace SpeedyMVP.Infrastructure.Views
     {
     }
 }
-
-namespace SpeedyMVP.Infrastructure.Helpers
-{
-    /// <summary>
-    /// The framework's settings holder; the project only imports it (using static).
-    /// </summary>
-    public static class Settings
-    {
-    }
-}

@@ -6,7 +6,6 @@ using SpeedyMVP.Infrastructure.Models;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using DrPrescription.Domain.Models.dbV0001;
-using static SpeedyMVP.Infrastructure.Helpers.Settings;
 using System;
 
 namespace VersionManager.V0001ToV0002

@@ -2,7 +2,6 @@ using System;
 
 using SpeedyData.AutoQueries;
 using SpeedyData.AutoQueries.Mappings.Attributes;
-using SpeedyMVP.Infrastructure.Helpers;
 using SpeedyMVP.Infrastructure.Models;
 using SpeedyData.DataAccess;
 

@@ -4,7 +4,6 @@ using System.Xml.Serialization;
 
 using SpeedyData.AutoQueries;
 using SpeedyData.AutoQueries.Mappings.Attributes;
-using SpeedyMVP.Infrastructure.Helpers;
 using SpeedyMVP.Infrastructure.Models;
 using SpeedyData.DataAccess;
 

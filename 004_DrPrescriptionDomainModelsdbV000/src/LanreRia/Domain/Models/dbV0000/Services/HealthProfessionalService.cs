@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 
 using SpeedyMVP.Infrastructure.Models;
-using SpeedyMVP.Infrastructure.Helpers;
 using SpeedyData.DataAccess;
 using SpeedyData.AutoQueries;
 using DrPrescription.Domain.Models.dbV0000.Repositories;
