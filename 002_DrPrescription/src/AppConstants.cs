@@ -1,8 +1,7 @@
 namespace DrPrescription
 {
     /// <summary>
-    /// The store's product ids, the installed database's version and name, and the names of the
-    /// popup pages opened by name.
+    /// The store's product ids and the installed database's version and name.
     /// </summary>
     public static class AppConstants
     {
@@ -30,15 +29,5 @@ namespace DrPrescription
         public const string SubOneYearProductId = "drprescription.sub.oneyear";
 
         #endregion Products
-
-        #region Popup pages
-
-        public const string DefaultPopupPage = "DefaultPopupPage";
-        public const string AddMedicinePopupPage = "AddMedicinePopupPage";
-        public const string EditDeleteMedicinePopupPage = "EditDeleteMedicinePopupPage";
-        public const string SignPadPage = "SignPadPage";
-        public const string UserRegisterPopupPage = "UserRegisterPopupPage";
-
-        #endregion Popup pages
     }
 }

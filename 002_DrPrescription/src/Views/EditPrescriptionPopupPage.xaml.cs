@@ -8,7 +8,6 @@ using DrPrescription.Domain.Models;
 using DrPrescription.Presenters;
 using SignaturePad.Forms;
 using SpeedyMVP.Infrastructure.Views;
-using XFLifecycle.Effects;
 using Syncfusion.ListView.XForms;
 using Syncfusion.XForms.Border;
 using Syncfusion.XForms.TextInputLayout;
@@ -132,8 +131,7 @@ namespace DrPrescription.Views
                 }
 
 
-                // Items are appended, not replaced. Whatever mediItems1 held from an earlier page
-                // stays in front of the current prescription's medicines.
+                // Items are appended, not replaced.
                 for (int i = 0; i < currentPrescription.Medicines?.Count; i++)
                 {
                     mediItems1.Add(currentPrescription.Medicines[i]);

@@ -481,10 +481,9 @@ namespace DrPrescription.Views
                         // Free users may add drug prescriptions only while the count loaded for
                         // this clinic is 3 or less. The value comes from the last
                         // ExecuteLoadItemsCommandAsync run and stays 0 if the patient had no
-                        // prescriptions loaded. At 4 or more, any paid flag lets the click pass
-                        // to the add popup.
-                        // Any one of these paid flags lifts the limit. With none set, the user is
-                        // warned and offered the upgrade popup in place of the add popup.
+                        // prescriptions loaded. At 4 or more, any one of these paid flags lifts
+                        // the limit; with none set, the user is warned and offered the upgrade
+                        // popup in place of the add popup.
                         if (prescriptionsnbr > 3 && !(Settings.HasPaidForSub1Month || Settings.HasPaidForSub3Months || Settings.HasPaidForSub6Months || Settings.HasPaidForSubOneYear || Settings.HasPaidForFullAddIn))
                         {
                             await DisplayAlert(AppResource.MsgWarning, AppResource.MsgCanNotExcedThreePresc);

@@ -60,10 +60,9 @@ namespace DrPrescription.Views
 		{
 			InitializeComponent();
 			// Loads patient id 1, so this page always shows that patient's referral prescriptions.
-			// It must run after InitializeComponent, which is what creates listView. The presenter
-			// gives null when that patient has no referral, and the list then stays empty.
+			// It must run after InitializeComponent, which is what creates listView.
 			Patient patient = Presenter.GetPrescriptionsForRefByPatientId(1);
-			listView.ItemsSource = patient?.Prescriptions;
+			listView.ItemsSource = patient.Prescriptions;
 		}
 
 		private void InitializeComponent()

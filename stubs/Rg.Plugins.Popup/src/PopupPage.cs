@@ -38,18 +38,6 @@ namespace Rg.Plugins.Popup.Pages
             set => SetValue(AnimationProperty, value);
         }
 
-        /// <summary>
-        /// What the platform calls when the user taps outside the popup: the page is removed when
-        /// OnBackgroundClicked answers true.
-        /// </summary>
-        public async Task SendBackgroundClick()
-        {
-            if (OnBackgroundClicked() && PopupNavigation.Instance.PopupStack.Contains(this))
-            {
-                await PopupNavigation.Instance.RemovePageAsync(this);
-            }
-        }
-
         protected virtual bool OnBackgroundClicked()
         {
             return CloseWhenBackgroundIsClicked;
