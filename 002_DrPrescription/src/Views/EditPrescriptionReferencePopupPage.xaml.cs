@@ -15,10 +15,11 @@ using Xamarin.Forms.Xaml;
 namespace DrPrescription.Views
 {
     /// <summary>
-    /// Renews or deletes a referral prescription, in the manner of EditPrescriptionPopupPage:
-    /// the opener sets the prescription as BindingContext; Save stores a new prescription dated
-    /// now with a copy of each reference (same kind, the instruction as edited), Delete removes
-    /// the prescription with its references. Either raises CallbackEvent on close.
+    /// Renews or deletes a referral prescription (and, as EditPrescriptionLetterPopupPage, a
+    /// letter), in the manner of EditPrescriptionPopupPage: the opener sets the prescription as
+    /// BindingContext; Save stores a new prescription dated now with a copy of each reference
+    /// (same kind, the instruction as edited), Delete removes the prescription with its
+    /// references. Either raises CallbackEvent on close.
     /// </summary>
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class EditPrescriptionReferencePopupPage : PopupPage, IHealthManagerView
@@ -92,7 +93,9 @@ namespace DrPrescription.Views
             {
                 foreach (var reference in oldPrescription.ThePrescriptionReference ?? new List<PrescriptionReference>())
                 {
-                    if (reference is LabTestRef)
+                    if (reference is MedReport)
+                        Presenter.InsertMedReport(new MedReport { PrescriptionId = prescriptionId, Instruction = eInstruction.Text });
+                    else if (reference is LabTestRef)
                         Presenter.InsertLabTestRef(new LabTestRef { PrescriptionId = prescriptionId, Title = reference.Title, Instruction = eInstruction.Text });
                     else
                         Presenter.InsertOtherRef(new OtherRef { PrescriptionId = prescriptionId, Title = reference.Title, Instruction = eInstruction.Text });
@@ -116,7 +119,9 @@ namespace DrPrescription.Views
             {
                 foreach (var reference in prescription.ThePrescriptionReference ?? new List<PrescriptionReference>())
                 {
-                    if (reference is LabTestRef labTestRef)
+                    if (reference is MedReport medReport)
+                        Presenter.DeleteMedReport(medReport);
+                    else if (reference is LabTestRef labTestRef)
                         Presenter.DeleteLabTestRef(labTestRef);
                     else if (reference is OtherRef otherRef)
                         Presenter.DeleteOtherRef(otherRef);
