@@ -1,35 +1,14 @@
-using System;
-using System.Collections;
-using System.Globalization;
-using System.Linq;
 using DrPrescription.Datas;
-using Syncfusion.ListView.XForms;
-using Xamarin.Forms;
 
 namespace DrPrescription.Converters
 {
     /// <summary>
-    /// Shows the date of a medical letter in its group header. The bound value is the group's key
-    /// (the PrescriptionId) and the parameter is the list view whose rows hold that prescription;
-    /// one-way only.
+    /// Shows the date of a medical letter in its group header.
     /// </summary>
-    public class PrescriptionLetterAssignmentDateConverter : IValueConverter
+    public class PrescriptionLetterAssignmentDateConverter : PrescriptionGroupConverter<MedLetterGroup>
     {
-        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        public PrescriptionLetterAssignmentDateConverter() : base(g => g.ThePrescription, g => g.ThePrescription.AssignmentDate)
         {
-            var rows = (parameter as SfListView)?.ItemsSource as IEnumerable;
-            if (rows == null)
-            {
-                return null;
-            }
-
-            var row = rows.OfType<MedLetterGroup>().FirstOrDefault(g => Equals(g.ThePrescription.PrescriptionId, value));
-            return row == null ? null : (object)row.ThePrescription.AssignmentDate;
-        }
-
-        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            throw new NotImplementedException();
         }
     }
 }
