@@ -171,6 +171,20 @@ namespace DrPrescription.Host
         }
 
         /// <summary>
+        /// Pumps until the handlers started have ended (the popups' animations wait on timers) or
+        /// wait for the answer to a dialog; for PumpTimeout at the most.
+        /// </summary>
+        public static void Settle()
+        {
+            DateTime end = DateTime.UtcNow + PumpTimeout;
+            Pump();
+            while (Loop.PendingOperations > 0 && PendingDialog == null && DateTime.UtcNow < end)
+            {
+                Pump();
+            }
+        }
+
+        /// <summary>
         /// Does what the user does (taps, typing, picking) on the main thread, then pumps.
         /// </summary>
         public static void Do(Action action)

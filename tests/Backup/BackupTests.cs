@@ -63,7 +63,7 @@ namespace DrPrescription.Tests.Backup
             {
                 string url = ((UrlWebViewSource)web.Source).Url;
                 HostPlatform.Do(() => ((IWebViewController)web).SendNavigating(new WebNavigatingEventArgs(WebNavigationEvent.NewPage, web.Source, url)));
-                Ui.Settle();
+                HostPlatform.Settle();
             }
             return popup;
         }
@@ -96,7 +96,7 @@ namespace DrPrescription.Tests.Backup
             var backups = list.ItemsSource.Cast<FileMetadata>().ToList();
             Assert.Equal(new[] { AppConstants.NewDbName }, backups.Select(b => b.Name));
             HostPlatform.Do(() => list.SendItemTapped(backups[0]));
-            Ui.Settle();
+            HostPlatform.Settle();
 
             Assert.Equal(new[] { AppResource.MsgSuccess + " | " + AppResource.MsgSavedSuccessfully }, Ui.TakeAlerts());
             Assert.Equal(File.ReadAllBytes(Backup), File.ReadAllBytes(Database));

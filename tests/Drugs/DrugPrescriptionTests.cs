@@ -92,10 +92,7 @@ namespace DrPrescription.Tests.Drugs
         static void Do(Action action)
         {
             HostPlatform.Do(action);
-            for (int i = 0; i < 100 && HostPlatform.Loop.PendingOperations > 0 && HostPlatform.PendingDialog == null; i++)
-            {
-                HostPlatform.Pump();
-            }
+            HostPlatform.Settle();
         }
 
         static void Click(Button button) => Do(() => button.SendClicked());

@@ -70,27 +70,13 @@ namespace DrPrescription.Tests.Letters
         public static void Click(Button button)
         {
             HostPlatform.Do(() => button.SendClicked());
-            Settle();
+            HostPlatform.Settle();
         }
 
         public static void Click(ImageButton button)
         {
             HostPlatform.Do(() => ((IButtonController)button).SendClicked());
-            Settle();
-        }
-
-        /// <summary>
-        /// Lets the handlers that were started run to their end: the popups' animations wait on
-        /// timers (Task.Delay) that the host's Pump does not wait for while a popup is shown.
-        /// </summary>
-        public static void Settle()
-        {
-            DateTime end = DateTime.UtcNow.AddSeconds(20);
-            while (HostPlatform.Loop.PendingOperations > 0 && HostPlatform.PendingDialog == null && DateTime.UtcNow < end)
-            {
-                System.Threading.Thread.Sleep(20);
-                HostPlatform.Pump();
-            }
+            HostPlatform.Settle();
         }
 
         public static T Top<T>() where T : PopupPage
@@ -117,7 +103,7 @@ namespace DrPrescription.Tests.Letters
                 .Single(b => b.BindingContext is GroupResult g && Convert.ToInt32(g.Key) == prescriptionId);
             Click(button);
             HostPlatform.Answer(choice);
-            Settle();
+            HostPlatform.Settle();
         }
 
         static IEnumerable<Element> Descendants(Element element)
@@ -179,7 +165,7 @@ namespace DrPrescription.Tests.Letters
             while (PopupNavigation.Instance.PopupStack.Count > 0)
             {
                 HostPlatform.Do(() => PopupNavigation.Instance.PopAsync(false));
-                Settle();
+                HostPlatform.Settle();
             }
         }
 

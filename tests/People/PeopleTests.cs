@@ -56,10 +56,7 @@ namespace DrPrescription.Tests.People
         static void Do(Action action)
         {
             HostPlatform.Do(action);
-            for (int i = 0; i < 100 && HostPlatform.Loop.PendingOperations > 0 && HostPlatform.PendingDialog == null; i++)
-            {
-                HostPlatform.Pump();
-            }
+            HostPlatform.Settle();
         }
 
         static void OpenMenuEntry(MenuItemType id)

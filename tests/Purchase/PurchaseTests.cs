@@ -202,7 +202,7 @@ namespace DrPrescription.Tests.Purchase
 
             Settings.LastPurchaseCheckDate = DateTime.UtcNow.AddDays(-8);
             HostPlatform.Start(folder);
-            Ui.Settle();
+            HostPlatform.Settle();
 
             Assert.Equal(new[] { true, true, false, false, false }, PaidFlags());
             Assert.InRange(Settings.LastPurchaseCheckDate, DateTime.UtcNow.AddMinutes(-1), DateTime.UtcNow);
@@ -238,7 +238,7 @@ namespace DrPrescription.Tests.Purchase
             Ui.OpenFromMenu(MenuItemType.RestorePurchases);
             Ui.Click(HostPlatform.FindPopup<RestorePurchOrSubsPopup>(), "btnActivateFull");
             HostDialog dialog = HostPlatform.Answer(true);
-            Ui.Settle();
+            HostPlatform.Settle();
             Assert.Equal(AppResource.NoInternetConnection, dialog.Title);
             Assert.Equal(AppResource.MsgPleaseCheckInternetConnection, dialog.Message);
 
@@ -252,7 +252,7 @@ namespace DrPrescription.Tests.Purchase
             Settings.HasPaidForSubOneYear = true;
             Settings.LastPurchaseCheckDate = DateTime.UtcNow.AddDays(-8);
             HostPlatform.Start(folder);
-            Ui.Settle();
+            HostPlatform.Settle();
             Assert.All(PaidFlags(), Assert.False);
             Assert.False(StorePurchase(AppConstants.ActivateFullVersionProductId, ItemType.InAppPurchase).IsAcknowledged);
         }

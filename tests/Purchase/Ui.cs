@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using DrPrescription.Host;
@@ -13,31 +12,17 @@ namespace DrPrescription.Tests.Purchase
     /// </summary>
     internal static class Ui
     {
-        /// <summary>
-        /// Pumps until the handlers started have ended (their popups' animations wait on timers), or wait for
-        /// an answer to a dialog.
-        /// </summary>
-        public static void Settle()
-        {
-            DateTime end = DateTime.UtcNow.AddSeconds(30);
-            HostPlatform.Pump();
-            while (HostPlatform.Loop.PendingOperations > 0 && HostPlatform.PendingDialog == null && DateTime.UtcNow < end)
-            {
-                HostPlatform.Pump();
-            }
-        }
-
         public static void OpenFromMenu(MenuItemType id)
         {
             var list = HostPlatform.Find<ListView>(HostPlatform.Menu, "ListViewMenu");
             HostPlatform.Tap(list, list.ItemsSource.Cast<HomeMenuItem>().Single(i => i.Id == id));
-            Settle();
+            HostPlatform.Settle();
         }
 
         public static void Click(Element page, string name)
         {
             HostPlatform.Do(() => HostPlatform.Find<Button>(page, name).SendClicked());
-            Settle();
+            HostPlatform.Settle();
         }
 
         /// <summary>
