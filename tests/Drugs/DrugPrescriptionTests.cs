@@ -15,6 +15,7 @@ using Plugin.InAppBilling;
 using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;
 using SignaturePad.Forms;
+using UserRegister;
 using Syncfusion.DataSource.Extensions;
 using Syncfusion.ListView.XForms;
 using Syncfusion.SfNumericTextBox.XForms;
@@ -439,10 +440,9 @@ namespace DrPrescription.Tests.Drugs
             var renew = Top<EditPrescriptionPopupPage>();
             Click(Field<Button>(renew, "btnSavePrescription"));
             Assert.Single(Rows("select * from Prescription"));
-            Assert.Same(renew, HostPlatform.Popups.Single());
 
-            // Nothing in the app signs in: the test's own sign-in stands for the sign-in.
-            Xamarin.Essentials.Preferences.Set("IS_UserLogIn", true);
+            Click((Button)Top<UserRegisterPopupPage>().Content);
+            Assert.Same(renew, HostPlatform.Popups.Single());
             Click(Field<Button>(renew, "btnSavePrescription"));
 
             Assert.Empty(HostPlatform.Popups);

@@ -27,6 +27,7 @@ using DrPrescription.Helpers;
 using Rg.Plugins.Popup.Services;
 using System.Linq;
 using System.Threading;
+using UserRegister;
 
 namespace DrPrescription.Views
 {
@@ -213,8 +214,8 @@ namespace DrPrescription.Views
             {
                 try
                 {
-                    // Saving requires the stored login flag. Without it nothing is saved (the other
-                    // app showed its register popup here; this app has none).
+                    // Saving requires the stored login flag. Without it, the register popup is
+                    // shown and nothing is saved.
                     if (Preferences.Get("IS_UserLogIn", false))
                     {
                         List<Medicine> medicines = (List<Medicine>)lvMedicines.BindingContext;
@@ -247,6 +248,10 @@ namespace DrPrescription.Views
                         // Everything in this branch sits inside a catch that swallows exceptions,
                         // so a failure here shows nothing to the user.
                         await Navigation.PopPopupAsync(anims);
+                    }
+                    else
+                    {
+                        await PopupNavigation.Instance.PushAsync(new UserRegisterPopupPage());
                     }
                 }
                 catch { }
