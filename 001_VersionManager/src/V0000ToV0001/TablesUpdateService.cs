@@ -321,14 +321,13 @@ namespace VersionManager.V0000ToV0001
             foreach (var oldpat in listoldpat)
             {
                 // An album is kept if either parent was copied. Id 0 is treated as "no parent" and
-                // stays 0. When a nonzero id is not in its dictionary, the indexer below throws
-                // KeyNotFoundException, which aborts the whole transfer. For example, an old album
-                // with PatientId 5, which was not copied, and a copied PrescriptionId 3 passes
-                // this check but fails on PatientIds[5].
+                // stays 0, and so does a nonzero id that is not in its dictionary. For example, an
+                // old album with PatientId 5, which was not copied, and a copied PrescriptionId 3
+                // is kept with PatientId 0.
                 if(PatientIds.ContainsKey(oldpat.PatientId) || PrescriptionIds.ContainsKey(oldpat.PrescriptionId))
                 {
                     DrPrescription.Domain.Models.Album opat = new DrPrescription.Domain.Models.Album();
-                    if (oldpat.PatientId == 0)
+                    if (!PatientIds.ContainsKey(oldpat.PatientId))
                     {
                         opat.PatientId = 0;
                     }
@@ -336,7 +335,7 @@ namespace VersionManager.V0000ToV0001
                     {
                         opat.PatientId = PatientIds[oldpat.PatientId];
                     }
-                    if (oldpat.PrescriptionId == 0)
+                    if (!PrescriptionIds.ContainsKey(oldpat.PrescriptionId))
                     {
                         opat.PrescriptionId = 0;
                     }
