@@ -87,22 +87,31 @@ namespace DrPrescription.Tests.Migrations
         }
 
         /// <summary>
-        /// An album of a copied prescription whose patient was never in the old file makes the album
-        /// copy look up a missing key: the transfer gives false, and the rows written before stay.
+        /// An album of a copied prescription whose patient was never in the old file is copied
+        /// with no patient, linked to its prescription, in either transfer, and the transfer goes
+        /// on to the end.
         /// </summary>
         [Fact]
-        public async Task V0001ToV0002_a_transfer_that_throws_gives_false_and_keeps_the_rows_written_before()
+        public async Task An_album_whose_patient_was_not_copied_keeps_its_prescription_and_the_transfer_ends()
         {
+            const string orphan = "SELECT a.PatientId || '/' || pr.Title FROM Album a JOIN Prescription pr ON pr.PrescriptionId = a.PrescriptionId WHERE a.Name = 'Orphan'";
             using (var files = new MigrationFiles("MyHealth0001.db", "dbV0001"))
             {
                 OldPractice(files);
                 files.Old("Album", new { AlbumId = 9, Name = "Orphan", PatientId = 99, PrescriptionId = 11 });
 
-                bool result = await new VersionManager.V0001ToV0002.TablesUpdateService().TransfertDataFromDb0001ToDb0002();
+                Assert.True(await new VersionManager.V0001ToV0002.TablesUpdateService().TransfertDataFromDb0001ToDb0002());
+                Assert.Equal("0/Flu", files.New(orphan));
+                Assert.Equal(1L, files.New("SELECT COUNT(*) FROM Photo"));
+            }
+            using (var files = new MigrationFiles("MyHealth0000.db", "dbV0000"))
+            {
+                OldPractice(files);
+                files.Old("Album", new { AlbumId = 9, Name = "Orphan", PatientId = 99, PrescriptionId = 11 });
 
-                Assert.False(result);
-                Assert.Equal(2L, files.New("SELECT COUNT(*) FROM Prescription"));
-                Assert.Equal(0L, files.New("SELECT COUNT(*) FROM Photo"));
+                Assert.True(await new VersionManager.V0000ToV0001.TablesUpdateService().TransfertDataFromDb0000ToDb0001());
+                Assert.Equal("0/Flu", files.New(orphan));
+                Assert.Equal(1L, files.New("SELECT COUNT(*) FROM Photo"));
             }
         }
     }

@@ -295,15 +295,15 @@ namespace VersionManager.V0001ToV0002
             foreach (var tempf in temlistoldAlbums)
             {
                 // An album is kept when either its patient or its prescription was copied. The
-                // mapped link is looked up only when its old id is nonzero; a nonzero id that was
-                // not copied would throw here, for example old patient 5 skipped while
+                // mapped link is looked up only when its old id was copied; a link that was not
+                // copied is stored as zero, for example old patient 5 skipped while
                 // prescription 7 was copied.
                 if (PatientIds.ContainsKey(tempf.PatientId) || PrescriptionIds.ContainsKey(tempf.PrescriptionId))
                 {
                     var newAlbum = new DrPrescription.Domain.Models.Album();
-                    // Zero means no link and is carried over as zero rather than looked up, since
-                    // zero is never a key in the maps.
-                    if (tempf.PatientId == 0)
+                    // Zero means no link; an id missing from the map, zero included since zero is
+                    // never a key in the maps, is carried over as zero rather than looked up.
+                    if (!PatientIds.ContainsKey(tempf.PatientId))
                     {
                         newAlbum.PatientId = 0;
                     }
@@ -311,7 +311,7 @@ namespace VersionManager.V0001ToV0002
                     {
                         newAlbum.PatientId = PatientIds[tempf.PatientId];
                     }
-                    if (tempf.PrescriptionId == 0)
+                    if (!PrescriptionIds.ContainsKey(tempf.PrescriptionId))
                     {
                         newAlbum.PrescriptionId = 0;
                     }
