@@ -254,10 +254,10 @@ namespace DrPrescription
                     }
                 }
 
-                // The new name and version are saved whenever the new file exists, so this branch
-                // is not entered again next start. The old file is deleted only after the settings
-                // are saved.
-                if (transfered || File.Exists(newfile))
+                // The new name and version are saved when the new file exists and no version 1
+                // transfer failed, so this branch is not entered again next start. The old file is
+                // deleted only after the settings are saved.
+                if (transfered || (File.Exists(newfile) && !(olddoesExist && oldversion == 1)))
                 {
                     // we store the new name and version of db
                     StoreInstalledDbName();
