@@ -128,8 +128,8 @@ namespace DrPrescription.DropBox
 
         /// <summary>
         /// chunks = ceil(Length / chunkSize). 10 MB in 4 MB chunks gives 3: start the session,
-        /// append at 4 MB, then finish at 8 MB. A stream that fits in one chunk only starts a
-        /// session and returns null. An empty stream makes no call.
+        /// append at 4 MB, then finish at 8 MB. A stream that fits in one chunk is uploaded in a
+        /// single call. An empty stream makes no call.
         /// </summary>
         public async Task<FileMetadata> UploadChunked(string fullDestinationPath, Stream fs, int chunkSize, WriteModes writeMode, CancellationToken cancellationToken, IProgress<long> progress)
         {
@@ -150,7 +150,21 @@ namespace DrPrescription.DropBox
                 int read = fs.Read(buffer, 0, chunkSize);
                 using (var memStream = new MemoryStream(buffer, 0, read))
                 {
-                    if (i == 0)
+                    if (i == 0 && chunks == 1)
+                    {
+                        CommitInfo singleCommit = new CommitInfo(fullDestinationPath, mode: WriteMode.Overwrite.Instance);
+                        if (writeMode == WriteModes.Add)
+                        {
+                            singleCommit = new CommitInfo(fullDestinationPath, WriteMode.Add.Instance);
+                        }
+
+                        resultMetadata = await GetClient().Files.UploadAsync(singleCommit, memStream);
+                        if (!cancellationToken.IsCancellationRequested)
+                        {
+                            progress.Report(fs.Length);
+                        }
+                    }
+                    else if (i == 0)
                     {
                         var result = await GetClient().Files.UploadSessionStartAsync(body: memStream);
                         sessionId = result.SessionId;
