@@ -99,6 +99,7 @@ namespace DrPrescription.Views
             // Refreshes this list when the add popup reports that a medicine was added.
             page.MedAddedCallbackEvent += (senderc, ec) =>
             {
+                updated = true;
                 CallbackRefreshMedicineListCalled();
             };
 
