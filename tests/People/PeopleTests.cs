@@ -364,6 +364,20 @@ namespace DrPrescription.Tests.People
             Assert.Equal(new[] { "DR WILSON", "6", "R-77" }, Assert.Single(Rows("SELECT Name, SpecialityId, RegistrationNo FROM HealthProfessional")));
             Assert.StartsWith("DR WILSON", Menu.lblbtndoctor.Text);
             Assert.Equal("DR WILSON", HealthProfessionalSingleton.Instance.CurrentHealthProfessional.Name);
+
+            // A speciality with no translation, as the version 1 transfer brings: the edit popup
+            // selects none, and saving keeps it.
+            Rows("INSERT INTO HealthProfessionalSpeciality (HealthProfessionalSpecialityId, Speciality) VALUES (40, 'Sports medicine')");
+            Rows("UPDATE HealthProfessional SET SpecialityId = 40");
+            HostPlatform.Start(folder);
+            Do(() => Named<SfButton>(Menu, "btnDotor").SendClicked());
+            edit = Top<EditHealthProfessionalPopupPage>();
+            Assert.Equal(-1, Named<Picker>(edit, "professionalSpecialityTypePicker").SelectedIndex);
+            Do(() => Named<Entry>(edit, "eRegistrationNo").Text = "R-78");
+            Do(() => Named<Button>(edit, "btnSave").SendClicked());
+
+            Assert.Empty(HostPlatform.Popups);
+            Assert.Equal(new[] { "DR WILSON", "40", "R-78" }, Assert.Single(Rows("SELECT Name, SpecialityId, RegistrationNo FROM HealthProfessional")));
         }
 
         [Fact]

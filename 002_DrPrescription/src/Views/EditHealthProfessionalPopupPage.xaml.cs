@@ -131,7 +131,7 @@ namespace DrPrescription.Views {
 			healthProfessional.HealthProfessionalId = hprof.HealthProfessionalId;
 			// Names are stored upper-cased, e.g. "ana" becomes "ANA".
 			healthProfessional.Name = eName.Text.ToUpper ();
-			healthProfessional.SpecialityId = selectedSpeciality.HealthProfessionalSpecialityId;
+			healthProfessional.SpecialityId = selectedSpeciality != null ? selectedSpeciality.HealthProfessionalSpecialityId : hprof.SpecialityId;
 			healthProfessional.RegistrationNo = eRegistrationNo.Text;
 			// Only a positive result counts as saved; otherwise the popup stays open.
 			if (Presenter.UpdateHealthProfessional (healthProfessional) > 0) {
