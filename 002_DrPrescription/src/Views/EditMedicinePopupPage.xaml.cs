@@ -118,7 +118,7 @@ namespace DrPrescription.Views
                 cboxMedicine.SelectedItem = MedDataToSelect;
                 // Copies the name into the editable text as well, so the drug-name check on save
                 // sees a value.
-                this.cboxMedicine.Text = MedDataToSelect.Name;
+                this.cboxMedicine.Text = MedDataToSelect != null ? MedDataToSelect.Name : m.Name;
             }
             enumberofrenewaltimes.Value = m.NbrOfRenewTime;
             this.eDispense.Value = m.Dispense;
