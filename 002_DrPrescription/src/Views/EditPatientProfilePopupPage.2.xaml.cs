@@ -205,19 +205,19 @@ namespace DrPrescription.Views
         {
             if (!String.IsNullOrEmpty(firtname) && !String.IsNullOrEmpty(email))
             {
-                var namearray = firtname.Split(' ');
+                var namearray = firtname.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                 var emailarray = email.Split('@');
 
                 // Takes the upper-case initial of the first two space-separated words, or of the
-                // first word only. An empty first word throws on Substring, for example a name
-                // starting with a space.
+                // first word only. Empty words from extra spaces are skipped; a name made only of
+                // spaces throws.
                 var result = namearray.Length >= 2 ? namearray[0].Substring(0, 1).ToUpper() + "" + namearray[1].Substring(0, 1).ToUpper() : namearray[0].Substring(0, 1).ToUpper() + "";
 
 
                 // Appends the lower-case first character of the part before '@' and a four-digit
                 // random number, e.g. "Jean Paul" with "dupont" gives "JPd" plus a value from 1000
                 // to 9998.
-                result = (emailarray.Length >= 2) ? result.Trim() + "" + emailarray[0].Substring(0, 1).ToLower() + "" + GenerationRandomNumber() : emailarray[0].Substring(0, 1).ToLower() + "" + GenerationRandomNumber();
+                result = (emailarray.Length >= 2) ? result.Trim() + "" + emailarray[0].Substring(0, 1).ToLower() + "" + GenerationRandomNumber() : result.Trim() + "" + emailarray[0].Substring(0, 1).ToLower() + "" + GenerationRandomNumber();
                 return result;
             }
             // Returns an empty string when either input is null or empty, so such a patient gets
