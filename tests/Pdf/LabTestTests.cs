@@ -58,6 +58,11 @@ namespace DrPrescription.Tests.Pdf
                 var combo = HostPlatform.Find<SfComboBox>(page, "cmbLabTestFields");
                 HostPlatform.Do(() => combo.SelectedItem = new List<object> { fields[0] });
                 HostPlatform.Do(() => combo.SelectedItem = new List<object> { fields[0], fields[1] });
+                // Clearing the choice takes every row away at once; the fields are then picked again.
+                HostPlatform.Do(() => combo.SelectedItem = null);
+                Assert.Empty(HostPlatform.Find<StackLayout>(page, "myStackLayout").Children);
+                HostPlatform.Do(() => combo.SelectedItem = new List<object> { fields[0] });
+                HostPlatform.Do(() => combo.SelectedItem = new List<object> { fields[0], fields[1] });
                 Enter(page, "Hemoglobin", "98", "L");
                 Enter(page, "Ferritin", "12", "L");
                 PrescriptionsScreen.Click(HostPlatform.Find<Button>(page, "btnSave"));

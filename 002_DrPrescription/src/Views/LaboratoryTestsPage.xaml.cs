@@ -148,9 +148,8 @@ namespace DrPrescription.Views
                 SelectedItem1 = null;
             }
 
-            // Rows are matched to the selection by the id in column 3. Each event removes at most
-            // one row, the first whose id is no longer selected, then returns. A null selection
-            // leaves ob empty, so one row goes per event until none are left.
+            // Rows are matched to the selection by the id in column 3. Each event removes every
+            // row whose id is no longer selected. A null selection leaves ob empty, so all rows go.
             if (myStackLayout.Children.Count > ob.Count)
             {
                 // Iterating over a copy lets the row be removed from Children inside the loop.
@@ -168,7 +167,6 @@ namespace DrPrescription.Views
                     if (field1 == null)
                     {
                         myStackLayout.Children.Remove(child);
-                        return;
                     }
                 }
             }
