@@ -5,6 +5,8 @@ using DrPrescription.ViewModels;
 using DrPrescription.Resources;
 using DrPrescription.Services;
 using Rg.Plugins.Popup.Extensions;
+using Syncfusion.DataSource;
+using Syncfusion.DataSource.Extensions;
 using Syncfusion.ListView.XForms;
 using Syncfusion.XForms.Border;
 using System;
@@ -32,7 +34,7 @@ namespace DrPrescription.Views
         {
             // The cast relies on the binding context set on the button in the template. Any other
             // item type in that context throws InvalidCastException.
-            var prsLetter = (PrescriptionLetter)((ImageButton)sender).BindingContext;
+            var prsLetter = ((GroupResult)((ImageButton)sender).BindingContext).Items.ToList<PrescriptionLetter>()[0];
 
             // The letter must be assigned before the refresh so the grid is rebuilt from the
             // selected letter, not the one shown last time.
@@ -135,7 +137,7 @@ namespace DrPrescription.Views
                 BackgroundColor = Color.Transparent
             };
             // Binding to "." hands the button the header's own binding context, which the click
-            // handler casts back to the letter.
+            // handler uses to reach the group's first letter.
             btnEditPrsLetter.SetBinding(BindableObject.BindingContextProperty, ".");
             btnEditPrsLetter.Clicked += btnEditPrsLetter_Clicked;
 
