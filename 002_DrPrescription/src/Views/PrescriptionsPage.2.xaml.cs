@@ -34,9 +34,9 @@ namespace DrPrescription.Views
 
         /// <summary>
         /// Builds a one-page medicine prescription from the current clinic, patient and health
-        /// professional and passes it to the platform save service. Being async void with a
-        /// catch-all, any failure (a null singleton, an unknown medicine type, a bad signature
-        /// image) ends silently with no file.
+        /// professional and passes it to the platform save service. Any failure (a null
+        /// singleton, an unknown medicine type, a bad signature image) produces no file and is
+        /// shown to the user in an alert.
         /// </summary>
         async void GeneratePDFmed(Prescription pr)
         {
@@ -306,16 +306,16 @@ namespace DrPrescription.Views
                              + DateTime.Now.TimeOfDay.Ticks.ToString() + ".pdf", streamdoc);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                await DisplayAlert(AppResource.MsgError, ex.Message);
             }
         }
 
         /// <summary>
         /// Builds a one-page referral from the first prescription reference, with the same header
-        /// and footer layout as the medicine version. Like it, any failure ends silently with no
-        /// file.
+        /// and footer layout as the medicine version. Any failure produces no file and is shown
+        /// to the user in an alert.
         /// </summary>
         async void GeneratePDFref(Prescription pr)
         {
@@ -550,9 +550,9 @@ namespace DrPrescription.Views
                     + DateTime.Now.TimeOfDay.Ticks.ToString() + ".pdf", streamdoc);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                await DisplayAlert(AppResource.MsgError, ex.Message);
             }
         }
         #endregion
