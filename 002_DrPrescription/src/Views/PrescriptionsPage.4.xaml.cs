@@ -45,9 +45,9 @@ namespace DrPrescription.Views
             this.Presenter.View = this;
             this.ShowBusyIndicator();
             busyIndicator.ParentThemeName = SfBusyIndicatorThemes.Baby;
-            // Sizes the indicator from the raw display height, which MainDisplayInfo reports in
-            // pixels, minus 115 for the bars.
-            busyIndicator.HeightRequest = DeviceDisplay.MainDisplayInfo.Height - 115;
+            // Sizes the indicator from the display height, which MainDisplayInfo reports in
+            // pixels, converted to device-independent units, minus 115 for the bars.
+            busyIndicator.HeightRequest = DeviceDisplay.MainDisplayInfo.Height / DeviceDisplay.MainDisplayInfo.Density - 115;
 
         }
 
