@@ -204,7 +204,7 @@ private int labTestRefId;
 			
 			DbCommand cmd1 = this.DataAccessRepository.Query<LabTestRef>()
 			.Join(JoinType.LeftJoin, i => i.TestResults, (i, u) => i.LabTestRefId == u.LabTestRefId )
-			.Join(JoinType.InnerJoin, e => e.FieldResults, (e, c) => e.TestResultId == c.TestResultId )
+			.Join(JoinType.LeftJoin, e => e.FieldResults, (e, c) => e.TestResultId == c.TestResultId )
 			.Where(g => g.LabTestRefId == labTestRefId)
 			.BuildSqlQuery();
 			
