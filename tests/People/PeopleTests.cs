@@ -21,7 +21,7 @@ using Xunit;
 namespace DrPrescription.Tests.People
 {
     /// <summary>
-    /// Patients, clinics, the doctor's profile and specialities (issue 7), each from the menu of
+    /// Patients, clinics, the doctor's profile and specialities, each from the menu of
     /// the app started by the host, through the popups' own handlers, to the rows in the database
     /// file and back in the menu.
     /// </summary>

@@ -16,7 +16,7 @@ using Xunit;
 namespace DrPrescription.Tests.Start
 {
     /// <summary>
-    /// The program's start (issue 6): the app started by the host on a data folder, the database
+    /// The program's start: the app started by the host on a data folder, the database
     /// installed or migrated, the main page with its menu, and what the menu itself does.
     /// </summary>
     [Collection("Database")]
