@@ -95,32 +95,32 @@ namespace DrPrescription.Domain.Models
                 WhoState = WHOState.STAGE_3;
                 // Redundant with the line above, because the id setter casts back to WhoState; the
                 // two values must stay equal.
-                WhoStateId = 6;
+                WhoStateId = (int)WHOState.STAGE_3;
             }
             else if(Between(SystolicValue, 160, 179) || Between(DiastolicValue, 100,109))
             {
                 WhoState = WHOState.STAGE_2;
-                WhoStateId = 5;
+                WhoStateId = (int)WHOState.STAGE_2;
             }
             else if(Between(SystolicValue, 140, 159) || Between(DiastolicValue, 90,99))
             {
                 WhoState = WHOState.STAGE_1;
-                WhoStateId = 4;
+                WhoStateId = (int)WHOState.STAGE_1;
             }
             else if(Between(SystolicValue, 120, 139) || Between(DiastolicValue, 80,89))
             {
                 WhoState = WHOState.PRE_HYPERTENSION;
-                WhoStateId = 3;
+                WhoStateId = (int)WHOState.PRE_HYPERTENSION;
             }
             else if(Between(SystolicValue, 80 , 120) && Between(DiastolicValue, 60,80))
             {
                 WhoState = WHOState.NORMAL;
-                WhoStateId = 2;
+                WhoStateId = (int)WHOState.NORMAL;
             }
             else if(SystolicValue < 80 || DiastolicValue < 60)
             {
                 WhoState = WHOState.HYPOTENSION;
-                WhoStateId = 1;
+                WhoStateId = (int)WHOState.HYPOTENSION;
             }
             else
             {

@@ -51,7 +51,7 @@ namespace DrPrescription.Tests.Start
             string db = Path.Combine(folder, "MyHealth0002.db");
             Assert.True(File.Exists(db));
             Assert.Equal("MyHealth0002.db", Settings.InstalledDbName);
-            Assert.Equal(2, Settings.InstalledDbVersion);
+            Assert.Equal(AppConstants.NewDbVersion, Settings.InstalledDbVersion);
             Assert.IsType<MainPage>(app.MainPage);
             Assert.IsType<PrescriptionsPage>(HostPlatform.DetailPage);
             Assert.Equal(
@@ -69,7 +69,7 @@ namespace DrPrescription.Tests.Start
         {
             string db = Path.Combine(folder, "MyHealth0002.db");
             HostPlatform.UseDataFolder(folder);
-            Settings.InstalledDbVersion = 2;
+            Settings.InstalledDbVersion = AppConstants.NewDbVersion;
             Settings.InstalledDbName = "MyHealth0002.db";
             File.WriteAllBytes(db, new byte[0]);
 
@@ -104,7 +104,7 @@ namespace DrPrescription.Tests.Start
             HostPlatform.Start(folder);
 
             Assert.False(File.Exists(old));
-            Assert.Equal(2, Settings.InstalledDbVersion);
+            Assert.Equal(AppConstants.NewDbVersion, Settings.InstalledDbVersion);
             Assert.Contains(HostPlatform.Menu.Presenter.GetPatientsWithPatientAlbumGraph(), p => p.FullName == "Ann Avery");
         }
 
