@@ -10,7 +10,7 @@ namespace DrPrescription.Views {
     
     public partial class PrescriptionsPage : TabbedPage, IHealthManagerView {
         
-        private sealed partial class nf {
+        private sealed partial class ReferralGroupHeaderTemplate {
             
             internal PrescriptionsPage root;
             

@@ -128,8 +128,8 @@ namespace DrPrescription.Views
                 AutoFitMode = AutoFitMode.Height
             };
             listView.Loaded += listView_Loaded;
-            listView.GroupHeaderTemplate = new DataTemplate(new nd { parentValues = new object[] { listView, drugsListGrid, drugsGrid, tabDrugs, this }, root = this }.LoadDataTemplate);
-            listView.ItemTemplate = new DataTemplate(new ne { parentValues = new object[] { listView, drugsListGrid, drugsGrid, tabDrugs, this }, root = this }.LoadDataTemplate);
+            listView.GroupHeaderTemplate = new DataTemplate(new DrugsGroupHeaderTemplate { parentValues = new object[] { listView, drugsListGrid, drugsGrid, tabDrugs, this }, root = this }.LoadDataTemplate);
+            listView.ItemTemplate = new DataTemplate(new DrugItemTemplate { parentValues = new object[] { listView, drugsListGrid, drugsGrid, tabDrugs, this }, root = this }.LoadDataTemplate);
             drugsListGrid.Children.Add(listView);
             drugsGrid.Children.Add(drugsListGrid);
             var drugsCountBorder = new SfBorder
@@ -171,8 +171,8 @@ namespace DrPrescription.Views
                 GroupHeaderSize = 75
             };
             listViewRef.Loaded += listViewRef_Loaded;
-            listViewRef.GroupHeaderTemplate = new DataTemplate(new nf { parentValues = new object[] { listViewRef, referralsListGrid, referralsGrid, tabReferrals, this }, root = this }.LoadDataTemplate);
-            listViewRef.ItemTemplate = new DataTemplate(new ng { parentValues = new object[] { listViewRef, referralsListGrid, referralsGrid, tabReferrals, this }, root = this }.LoadDataTemplate);
+            listViewRef.GroupHeaderTemplate = new DataTemplate(new ReferralGroupHeaderTemplate { parentValues = new object[] { listViewRef, referralsListGrid, referralsGrid, tabReferrals, this }, root = this }.LoadDataTemplate);
+            listViewRef.ItemTemplate = new DataTemplate(new ReferralItemTemplate { parentValues = new object[] { listViewRef, referralsListGrid, referralsGrid, tabReferrals, this }, root = this }.LoadDataTemplate);
             referralsListGrid.Children.Add(listViewRef);
             referralsGrid.Children.Add(referralsListGrid);
             var referralsCountBorder = new SfBorder
@@ -213,8 +213,8 @@ namespace DrPrescription.Views
                 GroupHeaderSize = 75
             };
             listViewLetter.Loaded += listViewLetter_Loaded;
-            listViewLetter.GroupHeaderTemplate = new DataTemplate(new nh { parentValues = new object[] { listViewLetter, lettersListGrid, lettersGrid, tabMedLetters, this }, root = this }.LoadDataTemplate);
-            listViewLetter.ItemTemplate = new DataTemplate(new ni { parentValues = new object[] { listViewLetter, lettersListGrid, lettersGrid, tabMedLetters, this }, root = this }.LoadDataTemplate);
+            listViewLetter.GroupHeaderTemplate = new DataTemplate(new LetterGroupHeaderTemplate { parentValues = new object[] { listViewLetter, lettersListGrid, lettersGrid, tabMedLetters, this }, root = this }.LoadDataTemplate);
+            listViewLetter.ItemTemplate = new DataTemplate(new LetterItemTemplate { parentValues = new object[] { listViewLetter, lettersListGrid, lettersGrid, tabMedLetters, this }, root = this }.LoadDataTemplate);
             lettersListGrid.Children.Add(listViewLetter);
             lettersGrid.Children.Add(lettersListGrid);
             var lettersCountBorder = new SfBorder

@@ -97,7 +97,7 @@ namespace DrPrescription.Views
             InitializeComponent();        
             // The group headers of the drugs and referrals lists are built in code.
             listView.GroupHeaderTemplate = LoadDataTemplate();
-            listViewRef.GroupHeaderTemplate = new DataTemplate(new nf { root = this }.LoadDataTemplate);
+            listViewRef.GroupHeaderTemplate = new DataTemplate(new ReferralGroupHeaderTemplate { root = this }.LoadDataTemplate);
             medicineGroupitems = new ObservableCollection<MedicineGroup>();
             MedicineGroupItems = new ObservableCollection<MedicineGroup>();
             CurrentPageChanged += PrescriptionsPage_CurrentPageChanged;
