@@ -282,7 +282,7 @@ namespace DrPrescription.DropBox
             }
         }
 
-        public DropboxClient GetClientjjj()
+        public DropboxClient GetClientWithDefaultHandler()
         {
             if (Device.RuntimePlatform == "Android")
             {

@@ -954,14 +954,14 @@ namespace DrPrescription.Presenters
             // type gives none.
             return firstResult
                 .Join(secondResult,
-                    person => new { person.LabTestTypeId },
-                    fieldsb => new { fieldsb.LabTestTypeId },
-                    (person, fieldsb) => new LabTestType
+                    testResult => new { testResult.LabTestTypeId },
+                    labTestType => new { labTestType.LabTestTypeId },
+                    (testResult, labTestType) => new LabTestType
                     {
-                        LabTestTypeId = fieldsb.LabTestTypeId,
-                        Name = fieldsb.Name,
-                        Description = fieldsb.Description,
-                        Symbol = fieldsb.Symbol                        
+                        LabTestTypeId = labTestType.LabTestTypeId,
+                        Name = labTestType.Name,
+                        Description = labTestType.Description,
+                        Symbol = labTestType.Symbol                        
                     }
                 ).ToList();
         }
@@ -970,7 +970,7 @@ namespace DrPrescription.Presenters
         /// Lists the lab test types not yet used by any test result under the given lab test ref.
         /// Also overwrites the labTestRefid field.
         /// </summary>
-        public IList<LabTestType> GetLabTestTypesForRefId1(int labtestref)
+        public IList<LabTestType> GetLabTestTypesNotUsedByRefId(int labtestref)
         {
             labTestRefid = labtestref;
             IEnumerable<TestResult> firstResult = GetTestResults().Where(t => t.LabTestRefId == labTestRefid);
@@ -979,14 +979,14 @@ namespace DrPrescription.Presenters
             // this ref, rebuilt as new objects.
             IEnumerable<LabTestType> resultA = firstResult
                 .Join(secondResult,
-                    person => new { person.LabTestTypeId },
-                    fieldsb => new { fieldsb.LabTestTypeId },
-                    (person, fieldsb) => new LabTestType
+                    testResult => new { testResult.LabTestTypeId },
+                    labTestType => new { labTestType.LabTestTypeId },
+                    (testResult, labTestType) => new LabTestType
                     {
-                        LabTestTypeId = fieldsb.LabTestTypeId,
-                        Name = fieldsb.Name,
-                        Description = fieldsb.Description,
-                        Symbol = fieldsb.Symbol
+                        LabTestTypeId = labTestType.LabTestTypeId,
+                        Name = labTestType.Name,
+                        Description = labTestType.Description,
+                        Symbol = labTestType.Symbol
                     }
                 );
             // Except compares with LabTestTypeComparer rather than by reference, because the

@@ -255,7 +255,7 @@ namespace DrPrescription.Views
 
         }
 
-        void asyncasyncShowAlbumPotos(int prescriptionId)
+        void ShowAlbumPhotos(int prescriptionId)
         {
 
         }
@@ -302,7 +302,7 @@ namespace DrPrescription.Views
                 {
                     // Reloads photos for the saved prescription, so addedPrescription must be set
                     // by a prior successful save.
-                    asyncasyncShowAlbumPotos(addedPrescription.PrescriptionId);
+                    ShowAlbumPhotos(addedPrescription.PrescriptionId);
                 }
             }
         }

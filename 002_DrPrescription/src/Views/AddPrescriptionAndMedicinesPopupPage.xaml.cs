@@ -307,7 +307,7 @@ namespace DrPrescription.Views
         {
         }
 
-        void asyncasyncShowAlbumPotos(int prescriptionId)
+        void ShowAlbumPhotos(int prescriptionId)
         {
         }
 
@@ -347,7 +347,7 @@ namespace DrPrescription.Views
                     var res = Presenter.DeletePhoto(item);
                     if (res > 0)
                     {
-                        asyncasyncShowAlbumPotos(addedPrescription.PrescriptionId);
+                        ShowAlbumPhotos(addedPrescription.PrescriptionId);
                     }
                     break;
 

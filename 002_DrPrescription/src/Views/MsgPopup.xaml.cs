@@ -171,15 +171,15 @@ namespace DrPrescription.Views
                 await PopupNavigation.Instance.PopAsync(true);
             }
 
-            GoProVersionPage objPrevLoadIssue = new GoProVersionPage ();
+            GoProVersionPage goProPage = new GoProVersionPage ();
             ScaleAnimation animation = new ScaleAnimation
             {
                 PositionIn = MoveAnimationOptions.Right,
                 PositionOut = MoveAnimationOptions.Left
             };
-            objPrevLoadIssue.Animation = animation;
+            goProPage.Animation = animation;
 
-            await PopupNavigation.Instance.PushAsync(objPrevLoadIssue, true);
+            await PopupNavigation.Instance.PushAsync(goProPage, true);
 
             ((Button)sender).IsEnabled = true;
         }
@@ -199,17 +199,17 @@ namespace DrPrescription.Views
                 await PopupNavigation.Instance.PopAsync(true);
             }
 
-            ActivateFullVersionPopup objPrevLoadIssue = new ActivateFullVersionPopup ();
-            objPrevLoadIssue.fromMenu = false;
+            ActivateFullVersionPopup activatePopup = new ActivateFullVersionPopup ();
+            activatePopup.fromMenu = false;
             ScaleAnimation animation = new ScaleAnimation
             {
                 PositionIn = MoveAnimationOptions.Right,
                 PositionOut = MoveAnimationOptions.Left
             };
-            objPrevLoadIssue.Animation = animation;
+            activatePopup.Animation = animation;
             
 
-            await PopupNavigation.Instance.PushAsync(objPrevLoadIssue, true);
+            await PopupNavigation.Instance.PushAsync(activatePopup, true);
 
             ((Button)sender).IsEnabled = true;
         }

@@ -28,11 +28,11 @@ namespace DrPrescription.Views
         private Label lblAddedDrugs;
         private Grid gridMsg;
         private ImageButton btnAddPatient;
-        private Grid gridLVMedicines;
+        private Grid gridLVPatients;
         /// <summary>
         /// HeightRequest binds to "CustomHeight" in the binding context.
         /// </summary>
-        private SfListView lvMedicines;
+        private SfListView lvPatients;
         private Button btnCancelPrescription;
 
         private bool patientsChanged;
@@ -75,10 +75,10 @@ namespace DrPrescription.Views
 
         private void LoadPatients()
         {
-            lvMedicines.ItemsSource = Presenter.GetPatientsWithPatientAlbumGraph().OrderBy(k => k.FullName).ToList();
+            lvPatients.ItemsSource = Presenter.GetPatientsWithPatientAlbumGraph().OrderBy(k => k.FullName).ToList();
         }
 
-        private async void lvMedicines_ItemTapped(object sender, Syncfusion.ListView.XForms.ItemTappedEventArgs e)
+        private async void lvPatients_ItemTapped(object sender, Syncfusion.ListView.XForms.ItemTappedEventArgs e)
         {
             var patient = e.ItemData as Patient;
             if (patient == null)
@@ -128,7 +128,7 @@ namespace DrPrescription.Views
         /// <summary>
         /// Loads one row of the patients list from the card template of LoadDataTemplate.
         /// </summary>
-        private sealed class MedicineItemTemplate
+        private sealed class PatientItemTemplate
         {
             internal object[] parentValues;
 
@@ -155,7 +155,7 @@ namespace DrPrescription.Views
         }
 
         /// <summary>
-        /// Builds the page in code; btnX, btnAddPatient and lvMedicines get their handlers wired
+        /// Builds the page in code; btnX, btnAddPatient and lvPatients get their handlers wired
         /// here.
         /// </summary>
         private void InitializeComponent()
@@ -163,7 +163,7 @@ namespace DrPrescription.Views
             var resources = new ResourceDictionary();
             Resources = resources;
             resources.Add("BoolToYes_NoConverter", new BoolToYes_NoConverter());
-            resources.Add("IntTotohpSpecialityConverter", new IntTotohpSpecialityConverter());
+            resources.Add("IntToHpSpecialityConverter", new IntToHpSpecialityConverter());
             Resources = resources;
 
             var rootGrid = new Grid();
@@ -405,37 +405,37 @@ namespace DrPrescription.Views
             addPatientBorder.Content = addPatientGrid;
             bodyGrid.Children.Add(addPatientBorder);
 
-            gridLVMedicines = new Grid
+            gridLVPatients = new Grid
             {
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 Margin = new Thickness(5d, 5d, 5d, 0d),
                 RowSpacing = 0d
             };
-            Grid.SetRow(gridLVMedicines, 8);
-            gridLVMedicines.RowDefinitions.Add(new RowDefinition { Height = GridLength.Star });
+            Grid.SetRow(gridLVPatients, 8);
+            gridLVPatients.RowDefinitions.Add(new RowDefinition { Height = GridLength.Star });
 
-            lvMedicines = new SfListView
+            lvPatients = new SfListView
             {
                 BackgroundColor = Color.White,
                 AutoFitMode = AutoFitMode.Height,
                 SelectionMode = Syncfusion.ListView.XForms.SelectionMode.Single,
                 SelectionBackgroundColor = Color.SkyBlue
             };
-            lvMedicines.SetBinding(VisualElement.HeightRequestProperty, "CustomHeight");
-            lvMedicines.ItemTapped += lvMedicines_ItemTapped;
+            lvPatients.SetBinding(VisualElement.HeightRequestProperty, "CustomHeight");
+            lvPatients.ItemTapped += lvPatients_ItemTapped;
 
-            var medicineTemplate = new DataTemplate();
-            var medicineTemplateLoader = new MedicineItemTemplate();
-            medicineTemplateLoader.parentValues = new object[]
+            var patientTemplate = new DataTemplate();
+            var patientTemplateLoader = new PatientItemTemplate();
+            patientTemplateLoader.parentValues = new object[]
             {
-                medicineTemplate, lvMedicines, gridLVMedicines, bodyGrid, scrollView, mainGrid, outerBorder, rootGrid, this
+                patientTemplate, lvPatients, gridLVPatients, bodyGrid, scrollView, mainGrid, outerBorder, rootGrid, this
             };
-            medicineTemplateLoader.root = this;
-            ((Xamarin.Forms.Internals.IDataTemplate)medicineTemplate).LoadTemplate = medicineTemplateLoader.LoadDataTemplate;
-            lvMedicines.ItemTemplate = medicineTemplate;
+            patientTemplateLoader.root = this;
+            ((Xamarin.Forms.Internals.IDataTemplate)patientTemplate).LoadTemplate = patientTemplateLoader.LoadDataTemplate;
+            lvPatients.ItemTemplate = patientTemplate;
 
-            gridLVMedicines.Children.Add(lvMedicines);
-            bodyGrid.Children.Add(gridLVMedicines);
+            gridLVPatients.Children.Add(lvPatients);
+            bodyGrid.Children.Add(gridLVPatients);
             scrollView.Content = bodyGrid;
             mainGrid.Children.Add(scrollView);
 

@@ -133,7 +133,7 @@ namespace DrPrescription.Views
 		}
 
 
-		private void asyncasyncShowAlbumPotos(int prescriptionId)
+		private void ShowAlbumPhotos(int prescriptionId)
 		{
 		}
 
@@ -148,12 +148,12 @@ namespace DrPrescription.Views
 			var item = e.ItemData;
 		}
 
-		private async void tttt()
+		private async void TakePhoto()
 		{
 		}
 		private void AddCamera_Clicked(object sender, EventArgs e)
 		{
-			tttt();
+			TakePhoto();
 		}
 
 		#endregion --- public and protected methods ---

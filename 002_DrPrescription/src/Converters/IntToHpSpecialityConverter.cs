@@ -8,7 +8,7 @@ namespace DrPrescription.Converters
     /// Maps a stored numeric speciality code to its English title for display in bindings; it is
     /// one-way only.
     /// </summary>
-    class IntTotohpSpecialityConverter : IValueConverter
+    class IntToHpSpecialityConverter : IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
