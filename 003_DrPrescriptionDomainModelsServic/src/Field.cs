@@ -74,7 +74,7 @@ namespace DrPrescription.Domain.Models
         /// <summary>
         /// Not a column; always returns an empty string.
         /// </summary>
-        public String generateRage()
+        public String generateRange()
         {
             return String.Empty;
         }

@@ -114,7 +114,7 @@ namespace DrPrescription.Domain.Models.dbV0000
         /// <summary>
         /// Not a column; always returns an empty string.
         /// </summary>
-        public String generateRage()
+        public String generateRange()
         {
             return String.Empty;
         }

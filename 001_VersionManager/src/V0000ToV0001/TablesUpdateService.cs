@@ -132,7 +132,7 @@ namespace VersionManager.V0000ToV0001
         /// Synchronous variant that adds every speciality without checking for existing rows. The
         /// transfer method does not call it.
         /// </summary>
-        public void CopyHealthProfessionalSpecialityTablec()
+        public void CopyHealthProfessionalSpecialityTableSync()
         {
             foreach (var item in m_iHealthProfessionalSpecialityRepositorydbV0000.FindAll())
             {
@@ -156,7 +156,7 @@ namespace VersionManager.V0000ToV0001
 
             // The new table is read once before the loop, so rows added during this loop are not
             // seen by the id check.
-            System.Collections.Generic.IList<DrPrescription.Domain.Models.HealthProfessionalSpeciality> listoldHealthProfessionalSpecialitys2 = await m_HealthProfessionalSpecialityRepository.FindAllAsync();
+            System.Collections.Generic.IList<DrPrescription.Domain.Models.HealthProfessionalSpeciality> existingSpecialities = await m_HealthProfessionalSpecialityRepository.FindAllAsync();
 
             foreach (var oldHealthProfessionalSpecialitys in listoldHealthProfessionalSpecialitys)
             {
@@ -165,9 +165,9 @@ namespace VersionManager.V0000ToV0001
                 oHealthProfessionalSpecialityr.Speciality = oldHealthProfessionalSpecialitys.Speciality;
 
                 bool found = false;
-                foreach (var oldHealthProfessionalSpecialitys2 in listoldHealthProfessionalSpecialitys2)
+                foreach (var existing in existingSpecialities)
                 {
-                    if (oldHealthProfessionalSpecialitys2.HealthProfessionalSpecialityId == oldHealthProfessionalSpecialitys.HealthProfessionalSpecialityId)
+                    if (existing.HealthProfessionalSpecialityId == oldHealthProfessionalSpecialitys.HealthProfessionalSpecialityId)
                     {
                         HealthProfessionalSpecialityIds[oldHealthProfessionalSpecialitys.HealthProfessionalSpecialityId] = oldHealthProfessionalSpecialitys.HealthProfessionalSpecialityId;
                         found = true;
@@ -250,8 +250,8 @@ namespace VersionManager.V0000ToV0001
                 opat.State = oldpat.State;
                 opat.StreetAddress = oldpat.StreetAddress;
 
-                int patientAdd = await m_ClinicRepository.PersistAddItemAsync(opat);
-                ClinicIds[oldpat.ClinicId] = patientAdd;
+                int newId = await m_ClinicRepository.PersistAddItemAsync(opat);
+                ClinicIds[oldpat.ClinicId] = newId;
 
 
             }
@@ -346,8 +346,8 @@ namespace VersionManager.V0000ToV0001
 
 
                     opat.Name = oldpat.Name;
-                    int patientAdd = await m_AlbumRepository.PersistAddItemAsync(opat);
-                    AlbumIds[oldpat.AlbumId] = patientAdd;
+                    int newId = await m_AlbumRepository.PersistAddItemAsync(opat);
+                    AlbumIds[oldpat.AlbumId] = newId;
                 }
                 
                      
@@ -374,8 +374,8 @@ namespace VersionManager.V0000ToV0001
                     opat.PixelWidth = oldpat.PixelWidth;
 
 
-                    int patientAdd = await m_photoRepository.PersistAddItemAsync(opat);
-                    photoIds[oldpat.PhotoId] = patientAdd;
+                    int newId = await m_photoRepository.PersistAddItemAsync(opat);
+                    photoIds[oldpat.PhotoId] = newId;
                 }
                 
 
@@ -402,8 +402,8 @@ namespace VersionManager.V0000ToV0001
 
                     opat.SpecialityId = HealthProfessionalSpecialityIds[oldpat.SpecialityId];
 
-                    int patientAdd = await m_HealthProfessionalRepository.PersistAddItemAsync(opat);
-                    HealthProfessionalIds[oldpat.HealthProfessionalId] = patientAdd;
+                    int newId = await m_HealthProfessionalRepository.PersistAddItemAsync(opat);
+                    HealthProfessionalIds[oldpat.HealthProfessionalId] = newId;
                 }
                 
 
@@ -431,8 +431,8 @@ namespace VersionManager.V0000ToV0001
                 opat.Instruction = oldpat.Instruction;
                     opat.PrescriptionId = PrescriptionIds[oldpat.PrescriptionId];
                                   opat.Title = oldpat.Title;
-                                    int patientAdd = await m_OtherRefRepository.PersistAddItemAsync(opat);
-                    OtherRefIds[oldpat.OtherRefId] = patientAdd;
+                                    int newId = await m_OtherRefRepository.PersistAddItemAsync(opat);
+                    OtherRefIds[oldpat.OtherRefId] = newId;
                 }
 
                 
@@ -470,8 +470,8 @@ namespace VersionManager.V0000ToV0001
                     opat.StartDate = oldpat.StartDate;
 
 
-                    int patientAdd = await m_iMedicineRepository.PersistAddItemAsync(opat);
-                    MedicinesIds[oldpat.MedicineId] = patientAdd;
+                    int newId = await m_iMedicineRepository.PersistAddItemAsync(opat);
+                    MedicinesIds[oldpat.MedicineId] = newId;
                 }
 
                 
@@ -496,8 +496,8 @@ namespace VersionManager.V0000ToV0001
 
 
                 opat.Name = oldpat.Name;
-                int patientAdd = await m_iMedicineDataRepository.PersistAddItemAsync(opat);
-                MedicinesDataIds[oldpat.MedicineDataId] = patientAdd;
+                int newId = await m_iMedicineDataRepository.PersistAddItemAsync(opat);
+                MedicinesDataIds[oldpat.MedicineDataId] = newId;
             }
 
         }
@@ -534,8 +534,8 @@ namespace VersionManager.V0000ToV0001
                     opat.Title = oldpat.Title;
                     opat.PrescriptionId = PrescriptionIds[oldpat.PrescriptionId];
 
-                   int patientAdd = await m_iMedicineReportRepository.PersistAddItemAsync(opat);
-                    MedicinesReportIds[oldpat.MedReportId] = patientAdd;
+                   int newId = await m_iMedicineReportRepository.PersistAddItemAsync(opat);
+                    MedicinesReportIds[oldpat.MedReportId] = newId;
                 }
 
                 

@@ -126,7 +126,7 @@ namespace VersionManager.V0001ToV0002
         /// Synchronous variant that inserts every old speciality without checking for existing
         /// rows; the transfer uses the async method instead.
         /// </summary>
-        public void CopyHealthProfessionalSpecialityTablec()
+        public void CopyHealthProfessionalSpecialityTableSync()
         {
             foreach (var trueHealthProfessionalSpeciality in m_iHealthProfessionalSpecialityRepositorydbV0001.FindAll())
             {
@@ -145,21 +145,21 @@ namespace VersionManager.V0001ToV0002
         public async Task CopyHealthProfessionalSpecialityTable()
         {
             IList<DrPrescription.Domain.Models.dbV0001.HealthProfessionalSpeciality> TemplistoldHealthProfessionalSpecialitys =  await m_iHealthProfessionalSpecialityRepositorydbV0001.FindAllAsync();
-            IList<DrPrescription.Domain.Models.HealthProfessionalSpeciality> listoldHealthProfessionalSpecialitys = await m_HealthProfessionalSpecialityRepository.FindAllAsync();
+            IList<DrPrescription.Domain.Models.HealthProfessionalSpeciality> existingSpecialities = await m_HealthProfessionalSpecialityRepository.FindAllAsync();
             foreach (var tempf in TemplistoldHealthProfessionalSpecialitys)
             {
-                var newMedReport = new DrPrescription.Domain.Models.HealthProfessionalSpeciality();
-                newMedReport.Speciality = tempf.Speciality;
+                var newSpeciality = new DrPrescription.Domain.Models.HealthProfessionalSpeciality();
+                newSpeciality.Speciality = tempf.Speciality;
 
                 bool verify = false;
 
-                foreach (var old in listoldHealthProfessionalSpecialitys )
+                foreach (var existing in existingSpecialities )
                 {
                     // A speciality whose old id already exists in the new table is treated as the
                     // same row and mapped to itself instead of inserted, so pre-seeded
                     // specialities are not duplicated. The match is on id only, not on the
                     // speciality text.
-                    if (old.HealthProfessionalSpecialityId == tempf.HealthProfessionalSpecialityId)
+                    if (existing.HealthProfessionalSpecialityId == tempf.HealthProfessionalSpecialityId)
                     {
                         HealthProfessionalSpecialityIds[tempf.HealthProfessionalSpecialityId] = tempf.HealthProfessionalSpecialityId;
                         verify = true;
@@ -168,7 +168,7 @@ namespace VersionManager.V0001ToV0002
                 }
                 if (!verify)
                 {
-                    int idnew = await m_HealthProfessionalSpecialityRepository.PersistAddItemAsync(newMedReport);
+                    int idnew = await m_HealthProfessionalSpecialityRepository.PersistAddItemAsync(newSpeciality);
                     HealthProfessionalSpecialityIds[tempf.HealthProfessionalSpecialityId] = idnew;
                 }
             }
@@ -249,20 +249,20 @@ namespace VersionManager.V0001ToV0002
                 // and albums that depend on it alone.
                 if(PatientIds.ContainsKey(tempf.PatientId) && ClinicIds.ContainsKey(tempf.ClinicId) && HealthProfessionalIds.ContainsKey(tempf.HealthProfessionalId))
                 {
-                    var old_Prescription = new DrPrescription.Domain.Models.Prescription();
+                    var newPrescription = new DrPrescription.Domain.Models.Prescription();
 
-                    old_Prescription.AssignmentDate = tempf.AssignmentDate;
-                    old_Prescription.ClinicId = ClinicIds[tempf.ClinicId];
-                    old_Prescription.HasExpanded = tempf.HasExpanded;
-                    old_Prescription.HealthProfessionalId = HealthProfessionalIds[tempf.HealthProfessionalId];
-                    old_Prescription.IsFinished = tempf.IsFinished;
+                    newPrescription.AssignmentDate = tempf.AssignmentDate;
+                    newPrescription.ClinicId = ClinicIds[tempf.ClinicId];
+                    newPrescription.HasExpanded = tempf.HasExpanded;
+                    newPrescription.HealthProfessionalId = HealthProfessionalIds[tempf.HealthProfessionalId];
+                    newPrescription.IsFinished = tempf.IsFinished;
 
-                    old_Prescription.Note = tempf.Note;
-                    old_Prescription.PatientId = PatientIds[tempf.PatientId];
+                    newPrescription.Note = tempf.Note;
+                    newPrescription.PatientId = PatientIds[tempf.PatientId];
 
-                    old_Prescription.Title = tempf.Title;
+                    newPrescription.Title = tempf.Title;
 
-                    int idnew = await m_iPrescriptionRepository.PersistAddItemAsync(old_Prescription);
+                    int idnew = await m_iPrescriptionRepository.PersistAddItemAsync(newPrescription);
                     PrescriptionIds[tempf.PrescriptionId] = idnew;
                 }
             }

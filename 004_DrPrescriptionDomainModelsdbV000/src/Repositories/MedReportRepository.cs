@@ -22,7 +22,7 @@ namespace DrPrescription.Domain.Models.dbV0000.Repositories
 	{
 		public int MedReportid;
 		private int m_eventId;
-		private int vehicleid;
+		private int medReportId;
 		
 		public MedReportRepository() : this(null)
 		{
@@ -121,7 +121,7 @@ namespace DrPrescription.Domain.Models.dbV0000.Repositories
 			// The id is concatenated into the SQL text, which is safe for formatting only because
 			// it is an int.
 			m_eventId = eventId;
-			List<EventAlbum> vehicles = new List<EventAlbum>();
+			List<EventAlbum> albums = new List<EventAlbum>();
 
 			string vsql = "SELECT * ";
 			   vsql += " FROM (EventAlbum t0  ";
@@ -132,44 +132,44 @@ namespace DrPrescription.Domain.Models.dbV0000.Repositories
 			vsql += "WHERE [t0].[EventId]=" + m_eventId.ToString();
 			// The type array order tells the mapper which columns belong to the root entity and
 			// which to the child.
-			vehicles = (List<EventAlbum>)DataAccessRepository.QueryToEntitiesRelationship<EventAlbum>(
+			albums = (List<EventAlbum>)DataAccessRepository.QueryToEntitiesRelationship<EventAlbum>(
 				vsql,
 				new Type[] { (new EventAlbum()).GetType(), (new Photo()).GetType() },
-				 vehicles);
+				 albums);
 
-			return vehicles.FirstOrDefault();
+			return albums.FirstOrDefault();
 		}
 		public Album GetAlbumAssociatedToMedReportId(int MedReportId)
 		{
 			// Reuses the event id field to hold the report id.
 			m_eventId = MedReportId;
-			List<Album> vehicles = new List<Album>();
+			List<Album> albums = new List<Album>();
 
 			string vsql = "SELECT * ";
 			vsql += " FROM (Album t0  ";
 			// The left join keeps albums that have no photos, unlike the event lookup.
 			vsql += "Left JOIN Photo t1 ON ([t0].[AlbumId] = [t1].[AlbumId]))";
 			vsql += "WHERE [t0].[MedReportId]=" + m_eventId.ToString();
-			vehicles = (List<Album>)DataAccessRepository.QueryToEntitiesRelationship<Album>(
+			albums = (List<Album>)DataAccessRepository.QueryToEntitiesRelationship<Album>(
 				vsql,
 				new Type[] { (new Album()).GetType(), (new Photo()).GetType() },
-				 vehicles);
+				 albums);
 
-			return vehicles.FirstOrDefault();
+			return albums.FirstOrDefault();
 		}
 
 		/// <summary>
 		/// The parameter is a MedReportId despite its name; only reports that have at least one
 		/// album are returned.
 		/// </summary>
-		public MedReport GetMedReportAssociatedAlbum(int vehicleid)
+		public MedReport GetMedReportAssociatedAlbum(int medReportId)
 		{
-			this.vehicleid = vehicleid;
+			this.medReportId = medReportId;
 			string MedReportSql = "SELECT * ";
 			MedReportSql += " FROM (MedReport t0 ";
 			MedReportSql += "INNER JOIN Album t1 ON ([t0].[MedReportId] = [t1].[MedReportId])) ";
 
-			MedReportSql += "WHERE ([t0].[MedReportId] = " + this.vehicleid.ToString() + ")";
+			MedReportSql += "WHERE ([t0].[MedReportId] = " + this.medReportId.ToString() + ")";
 			List<MedReport> MedReportAlbums = new List<MedReport>();
 			MedReportAlbums = (List<MedReport>)DataAccessRepository.QueryToEntitiesRelationship<MedReport>(
 				MedReportSql,

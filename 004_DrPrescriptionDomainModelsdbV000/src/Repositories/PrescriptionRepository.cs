@@ -159,19 +159,19 @@ namespace DrPrescription.Domain.Models.dbV0000.Repositories
             return rows.FirstOrDefault();
         }
 
-        private int vehicleid;
+        private int prescriptionId;
         /// <summary>
         /// Takes a prescription id. Returns the prescription only if at least one album references
         /// it, because of the inner join.
         /// </summary>
-        public Prescription GetPrescriptionAssociatedAlbum(int vehicleid)
+        public Prescription GetPrescriptionAssociatedAlbum(int prescriptionId)
         {
-            this.vehicleid = vehicleid;
+            this.prescriptionId = prescriptionId;
 
             string cmd = "SELECT * ";
             cmd += " FROM (Prescription t0 ";
             cmd += "INNER JOIN Album t1 ON ([t0].[PrescriptionId] = [t1].[PrescriptionId])) ";
-            cmd += "WHERE ([t0].[PrescriptionId] = " + this.vehicleid.ToString() + ")";
+            cmd += "WHERE ([t0].[PrescriptionId] = " + this.prescriptionId.ToString() + ")";
             List<Prescription> rows = new List<Prescription>();
 
             rows = rows = (List<Prescription>)DataAccessRepository.QueryToEntitiesRelationship<Prescription>(cmd, new Type[] { new Prescription().GetType(), new Album().GetType() }, rows);

@@ -20,7 +20,7 @@ namespace DrPrescription.Domain.Models.dbV0001.Repositories
 				public int MedReportid = default(int);
 				
   			    private int m_eventId = default(int);
-			    private int vehicleid= default(int);
+			    private int medReportId= default(int);
 		
 				/// <summary>
 				///  Initializes a new instance of the MedReportRepository class .
@@ -191,13 +191,13 @@ namespace DrPrescription.Domain.Models.dbV0001.Repositories
 
         #region  customCLwith no repository
 
-        public MedReport GetMedReportAssociatedAlbum(int vehicleid)
+        public MedReport GetMedReportAssociatedAlbum(int medReportId)
         {
-            this.vehicleid =vehicleid;
+            this.medReportId =medReportId;
             string Query = "SELECT * ";
             Query = Query + " FROM (MedReport t0 ";
             Query = Query + "INNER JOIN Album t1 ON ([t0].[MedReportId] = [t1].[MedReportId])) ";
-            Query = Query + "WHERE ([t0].[MedReportId] = " + this.vehicleid + ")";
+            Query = Query + "WHERE ([t0].[MedReportId] = " + this.medReportId + ")";
             List<MedReport> ReturnList = new List<MedReport>();
             ReturnList = (List<MedReport>)DataAccessRepository.QueryToEntitiesRelationship<MedReport>(Query, new Type[] { new MedReport().GetType(), new Album().GetType() }, ReturnList);
             if (ReturnList != null && ReturnList.Count > 0)
