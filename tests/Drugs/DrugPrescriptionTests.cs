@@ -111,7 +111,7 @@ namespace DrPrescription.Tests.Drugs
 
         static void PickInMenu(Picker picker, Func<object, bool> which)
         {
-            int index = ((System.Collections.IList)picker.ItemsSource).Cast<object>().ToList().FindIndex(o => which(o));
+            int index = picker.ItemsSource.Cast<object>().ToList().FindIndex(o => which(o));
             Do(() => picker.SelectedIndex = index);
         }
 

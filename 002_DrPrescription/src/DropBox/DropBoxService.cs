@@ -235,8 +235,7 @@ namespace DrPrescription.DropBox
         {
             using (var dc = GetClient())
             {
-                UploadSessionStartResult sessionStartResult = await dc.Files.UploadSessionStartAsync(false, memStream);
-                return sessionStartResult;
+                return await dc.Files.UploadSessionStartAsync(false, memStream);
             }
         }
 
@@ -251,8 +250,7 @@ namespace DrPrescription.DropBox
         {
             using (var dc = GetClient())
             {
-                FileMetadata fMedata = await dc.Files.UploadSessionFinishAsync(cursor, commit, memStream);
-                return fMedata;
+                return await dc.Files.UploadSessionFinishAsync(cursor, commit, memStream);
             }
         }
 

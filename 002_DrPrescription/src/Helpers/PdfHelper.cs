@@ -64,9 +64,8 @@ namespace DrPrescription.Helpers
                 // added.
                 AddHeader(doc, "My Vehicles : Gasoline Prices...", msgtitle);
 
-                IList<FieldResult> eventsList = events;
                 //Set the data source.
-                pdfGrid.DataSource = eventsList;
+                pdfGrid.DataSource = events;
                 // Alternating rows take the blue-grey header-cell brush, while the real header row
                 // uses headerStyle.
                 pdfGrid.Style.AlternateStyle = headerCellStyle;

@@ -118,7 +118,7 @@ namespace DrPrescription.Views
                 // Set before the pops below so that OnDisappearing sees it and passes the clinic
                 // back.
                 clinicSaved = true;
-                myClinicItem = (Clinic)p;
+                myClinicItem = p;
                 //return to items list page.
                 if (PopupNavigation.Instance.PopupStack.Count > 0)
                 {

@@ -177,8 +177,7 @@ namespace DrPrescription.Views
 
             MemoryStream ms = new MemoryStream();
             signatureAsImage.CopyTo(ms);
-            byte[] bts = ms.ToArray();
-            newPrescription.SignatureBytes = bts;
+            newPrescription.SignatureBytes = ms.ToArray();
 
             // An id of zero or less is treated as a failed insert: no report is written and the
             // popup stays open with the button enabled again.

@@ -202,8 +202,7 @@ namespace DrPrescription.Views
             // the prescription.
             MemoryStream stream = new MemoryStream();
             signature.CopyTo(stream);
-            byte[] barry = stream.ToArray();
-            thePrescription.SignatureBytes = barry;
+            thePrescription.SignatureBytes = stream.ToArray();
 
 
             // The prescription row is inserted first so its id can be stamped on every drug; drugs

@@ -115,7 +115,7 @@ namespace DrPrescription.Views
                 return;
             }
             Patient patient = new Patient();
-            patient.BirthDate = (DateTime)pickerBirthDate.Date.Date;
+            patient.BirthDate = pickerBirthDate.Date.Date;
             // Names are stored upper-cased. Country and postal code are optional, so they are
             // upper-cased null-safely, and the other optional fields are kept as typed.
             patient.FirstName = eFirstName.Text.ToUpper();
@@ -229,7 +229,7 @@ namespace DrPrescription.Views
             // Only the id, names and birth date are filled in for the delete. The record to remove
             // is identified by the PatientId taken from the bound patient.
             Patient patient = new Patient();
-            patient.BirthDate = (DateTime)pickerBirthDate.Date;
+            patient.BirthDate = pickerBirthDate.Date;
             patient.FirstName = eFirstName.Text.ToUpper();
             patient.LastName = eLastName.Text.ToUpper();
             patient.FullName = eFirstName.Text.ToUpper() + " " + eLastName.Text.ToUpper();

@@ -56,9 +56,7 @@ namespace DrPrescription.Views
             get
             {
                 // Every access builds a new presenter, so no state carries over between calls.
-                var presenter = new HealthManagerPresenter(this);
-
-                return presenter;
+                return new HealthManagerPresenter(this);
             }
         }
           /// <summary>
@@ -315,8 +313,7 @@ namespace DrPrescription.Views
             
             
 
-            List<FieldResult> eventSchedulerItemCollections = tr.FieldResults;
-            grid.DataSource = eventSchedulerItemCollections;
+            grid.DataSource = tr.FieldResults;
 
             smallFont1 = new PdfTrueTypeFont(f, 9f); format.LineAlignment = PdfVerticalAlignment.Bottom;
             Syncfusion.Drawing.SizeF s3 = smallFont1.MeasureString("Invoice Number: 2058557939");

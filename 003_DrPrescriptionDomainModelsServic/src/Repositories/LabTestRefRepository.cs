@@ -165,7 +165,7 @@ namespace DrPrescription.Domain.Models.Repositories
 			.BuildSqlQuery();
 
 			resultSetLabTestRef = this.DataAccessRepository.QueryToEntitiesRelationship(cmd1.CommandText, resultSetLabTestRef);
-			return resultSetLabTestRef.FirstOrDefault() as LabTestRef;
+			return resultSetLabTestRef.FirstOrDefault();
 		}
 
 		public async Task<LabTestRef> GetLabTestRefsGraphAsync(int labtestrefid)
@@ -180,7 +180,7 @@ namespace DrPrescription.Domain.Models.Repositories
 			.BuildSqlQuery();
 
 			resultSetLabTestRef = await this.DataAccessRepository.QueryToEntitiesRelationshipAsync(cmd1.CommandText, resultSetLabTestRef);
-			return resultSetLabTestRef.FirstOrDefault() as LabTestRef;
+			return resultSetLabTestRef.FirstOrDefault();
 		}
 	}
 }

@@ -184,7 +184,7 @@ private int labTestRefId;
 			
 			resultSetLabTestRef = this.DataAccessRepository.QueryToEntitiesRelationship(cmd1.CommandText, resultSetLabTestRef);
 			// Returns null when no row matches the id.
-			return resultSetLabTestRef.FirstOrDefault() as LabTestRef;
+			return resultSetLabTestRef.FirstOrDefault();
 		}
 
 		
@@ -209,7 +209,7 @@ private int labTestRefId;
 			.BuildSqlQuery();
 			
 			resultSetLabTestRef =  await this.DataAccessRepository.QueryToEntitiesRelationshipAsync(cmd1.CommandText, resultSetLabTestRef);
-			return resultSetLabTestRef.FirstOrDefault() as LabTestRef;
+			return resultSetLabTestRef.FirstOrDefault();
 		}
 	}
 }

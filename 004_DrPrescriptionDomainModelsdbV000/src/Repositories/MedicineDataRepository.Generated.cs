@@ -60,9 +60,7 @@ namespace DrPrescription.Domain.Models.dbV0000.Repositories
 			// Unlike the other update paths, this one has no positive-id check, so an id of 0
 			// still runs an update filtered on 0.
 			MedicineDataid = item.MedicineDataId;
-						int rows = this.DataAccessRepository.Update<MedicineData>(item, i => i.MedicineDataId == MedicineDataid);
-			
-			return rows;
+						return this.DataAccessRepository.Update<MedicineData>(item, i => i.MedicineDataId == MedicineDataid);
 		}
 
 		public override int PersistDeletedItem(IEntity item)
@@ -74,8 +72,7 @@ namespace DrPrescription.Domain.Models.dbV0000.Repositories
 		{
 			MedicineDataid = item.MedicineDataId;
 						// This delete also runs with no id check, whatever value the id holds.
-						int rows = this.DataAccessRepository.Delete<MedicineData>(i => i.MedicineDataId == MedicineDataid);
-						return rows;
+						return this.DataAccessRepository.Delete<MedicineData>(i => i.MedicineDataId == MedicineDataid);
 		}
 
 		// GET ALL DATA METHOD

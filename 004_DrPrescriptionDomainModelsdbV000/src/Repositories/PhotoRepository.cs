@@ -40,8 +40,7 @@ namespace DrPrescription.Domain.Models.dbV0000.Repositories
         protected override int PersistNewItem(Photo item)
         {
             // The insert result is converted to int and returned as the new PhotoId.
-            var newID = Convert.ToInt32(DataAccessRepository.Insert<Photo>(item));
-            return newID;
+            return Convert.ToInt32(DataAccessRepository.Insert<Photo>(item));
         }
 
         public override int PersistUpdatedItem(IEntity item)
@@ -112,8 +111,7 @@ namespace DrPrescription.Domain.Models.dbV0000.Repositories
 
         protected async override Task<int> PersistNewItemAsync(Photo item)
         {
-            var newID = Convert.ToInt32(await DataAccessRepository.InsertAsync<Photo>(item));
-            return newID;
+            return Convert.ToInt32(await DataAccessRepository.InsertAsync<Photo>(item));
         }
 
         protected async override Task<int> PersistUpdatedItemAsync(Photo item)

@@ -32,8 +32,7 @@ namespace DrPrescription.Domain.Models.dbV0000.Repositories
         }
         protected override int PersistNewItem(Album item)
         {
-            var newID = Convert.ToInt32(DataAccessRepository.Insert<Album>(item));
-            return newID;
+            return Convert.ToInt32(DataAccessRepository.Insert<Album>(item));
         }
 
         public override int PersistUpdatedItem(IEntity item)

@@ -41,14 +41,12 @@ namespace DrPrescription.Domain.Models.dbV0000.Repositories
         }
         protected override int PersistNewItem(Prescription item)
         {
-            var newID = Convert.ToInt32(DataAccessRepository.Insert<Prescription>(item));
-            return newID;
+            return Convert.ToInt32(DataAccessRepository.Insert<Prescription>(item));
         }
 
         protected async override Task<int> PersistNewItemAsync(Prescription item)
         {
-            var newID = Convert.ToInt32(await DataAccessRepository.InsertAsync<Prescription>(item));
-            return newID;
+            return Convert.ToInt32(await DataAccessRepository.InsertAsync<Prescription>(item));
         }
 
         public override int PersistUpdatedItem(IEntity item)
@@ -174,7 +172,7 @@ namespace DrPrescription.Domain.Models.dbV0000.Repositories
             cmd += "WHERE ([t0].[PrescriptionId] = " + this.prescriptionId.ToString() + ")";
             List<Prescription> rows = new List<Prescription>();
 
-            rows = rows = (List<Prescription>)DataAccessRepository.QueryToEntitiesRelationship<Prescription>(cmd, new Type[] { new Prescription().GetType(), new Album().GetType() }, rows);
+            rows = (List<Prescription>)DataAccessRepository.QueryToEntitiesRelationship<Prescription>(cmd, new Type[] { new Prescription().GetType(), new Album().GetType() }, rows);
             if (rows != null && rows.Count > 0)
             {
                 return rows.FirstOrDefault();

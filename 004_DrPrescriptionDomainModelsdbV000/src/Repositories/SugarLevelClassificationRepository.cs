@@ -31,8 +31,7 @@ namespace DrPrescription.Domain.Models.dbV0000.Repositories
         }
         protected override int PersistNewItem(SugarLevelClassification item)
         {
-            var newID = Convert.ToInt32(DataAccessRepository.Insert<SugarLevelClassification>(item));
-            return newID;
+            return Convert.ToInt32(DataAccessRepository.Insert<SugarLevelClassification>(item));
         }
 
         public override int PersistUpdatedItem(IEntity item)

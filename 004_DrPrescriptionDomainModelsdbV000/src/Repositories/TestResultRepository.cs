@@ -35,14 +35,12 @@ namespace DrPrescription.Domain.Models.dbV0000.Repositories
         }
         protected override int PersistNewItem(TestResult item)
         {
-            var newID = Convert.ToInt32(DataAccessRepository.Insert<TestResult>(item));
-            return newID;
+            return Convert.ToInt32(DataAccessRepository.Insert<TestResult>(item));
         }
 
         protected async override Task<int> PersistNewItemAsync(TestResult item)
         {
-            var newID = Convert.ToInt32(await DataAccessRepository.InsertAsync<TestResult>(item));
-            return newID;
+            return Convert.ToInt32(await DataAccessRepository.InsertAsync<TestResult>(item));
         }
         public override int PersistUpdatedItem(IEntity item)
         {

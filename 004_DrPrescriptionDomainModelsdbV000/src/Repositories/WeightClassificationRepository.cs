@@ -33,8 +33,7 @@ namespace DrPrescription.Domain.Models.dbV0000.Repositories
         }
         protected override int PersistNewItem(WeightClassification item)
         {
-            var newID = Convert.ToInt32(DataAccessRepository.Insert<WeightClassification>(item));
-            return newID;
+            return Convert.ToInt32(DataAccessRepository.Insert<WeightClassification>(item));
         }
 
         public override int PersistUpdatedItem(IEntity item)
