@@ -1,4 +1,6 @@
+using DrPrescription.Models;
 using DrPrescription.Presenters;
+using Newtonsoft.Json;
 using SpeedyMVP.Infrastructure.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
