@@ -11,7 +11,7 @@ using Xunit;
 namespace DrPrescription.Tests.Data
 {
     /// <summary>
-    /// The dbV0000 model (004) on a SQLite file made from its schema: the service and repositories
+    /// The dbV0000 model on a SQLite file made from its schema: the service and repositories
     /// the V0000 to V0001 migration reads through, over the SpeedyData stand-in.
     /// </summary>
     [Collection("Database")]

@@ -6,7 +6,7 @@ namespace DrPrescription.Tests.Domain
 {
     /// <summary>
     /// A folder of the test's own holding MyHealth0002.db made from the shipped asset (the SQL text
-    /// in 002_DrPrescription/Assets, copied to data/), set as the data folder the repositories open.
+    /// in DrPrescription/Assets, copied to data/), set as the data folder the repositories open.
     /// </summary>
     internal sealed class DomainDatabase : IDisposable
     {

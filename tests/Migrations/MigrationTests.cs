@@ -5,7 +5,7 @@ using Xunit;
 namespace DrPrescription.Tests.Migrations
 {
     /// <summary>
-    /// The two database migrations of 001: an old file made from its generation's schema, the
+    /// The two database migrations of VersionManager: an old file made from its generation's schema, the
     /// current file made from the shipped asset, the transfer run, the rows read back from the
     /// current file.
     /// </summary>

@@ -1,5 +1,5 @@
--- dbV0000 (MyHealth0000.db) schema for the tests, written from the [Table]/[Column] attributes of 004's entities.
--- Album.MedReportId has no property; 004's MedReportRepository SQL reads it, so the table has it.
+-- dbV0000 (MyHealth0000.db) schema for the tests, written from the [Table]/[Column] attributes of DrPrescription.Domain.Models.dbV0000's entities.
+-- Album.MedReportId has no property; its MedReportRepository SQL reads it, so the table has it.
 CREATE TABLE [AddOn] ([AddOnId] INTEGER PRIMARY KEY AUTOINCREMENT, [Type] TEXT, [ProductId] TEXT, [IsPurchased] INTEGER);
 CREATE TABLE [Album] ([AlbumId] INTEGER PRIMARY KEY AUTOINCREMENT, [Name] TEXT, [PrescriptionId] INTEGER, [PatientId] INTEGER, [MedReportId] INTEGER);
 CREATE TABLE [BloodPressureClassification] ([BloodPressureClassificationId] INTEGER PRIMARY KEY AUTOINCREMENT, [SystolicValue] INTEGER, [DiastolicValue] INTEGER, [WhoStateId] INTEGER, [MeasurmentDate] TEXT, [MeasurmentUnit] TEXT, [PatientId] INTEGER);

@@ -1,4 +1,4 @@
--- dbV0001 (MyHealth0001.db) schema for the tests, written from the [Table]/[Column] attributes of 005's entities.
+-- dbV0001 (MyHealth0001.db) schema for the tests, written from the [Table]/[Column] attributes of DrPrescription.Domain.Models.dbV0001's entities.
 CREATE TABLE [AddOn] ([AddOnId] INTEGER PRIMARY KEY AUTOINCREMENT, [Type] TEXT, [ProductId] TEXT, [IsPurchased] INTEGER);
 CREATE TABLE [Album] ([AlbumId] INTEGER PRIMARY KEY AUTOINCREMENT, [Name] TEXT, [PrescriptionId] INTEGER, [PatientId] INTEGER, [MedReportId] INTEGER, [EventId] INTEGER);
 CREATE TABLE [BloodPressureClassification] ([BloodPressureClassificationId] INTEGER PRIMARY KEY AUTOINCREMENT, [SystolicValue] INTEGER, [DiastolicValue] INTEGER, [WhoStateId] INTEGER, [MeasurmentDate] TEXT, [MeasurmentUnit] TEXT, [PatientId] INTEGER);
