@@ -140,6 +140,13 @@ namespace DrPrescription.DropBox
 
             FileMetadata resultMetadata = null;
 
+            // Overwrites by default; Add is used only when the caller asks for it.
+            CommitInfo commitInfo = new CommitInfo(fullDestinationPath, mode: WriteMode.Overwrite.Instance);
+            if (writeMode == WriteModes.Add)
+            {
+                commitInfo = new CommitInfo(fullDestinationPath, WriteMode.Add.Instance);
+            }
+
             for (var i = 0; i < chunks; i++)
             {
                 if (cancellationToken.IsCancellationRequested)
@@ -152,13 +159,7 @@ namespace DrPrescription.DropBox
                 {
                     if (i == 0 && chunks == 1)
                     {
-                        CommitInfo singleCommit = new CommitInfo(fullDestinationPath, mode: WriteMode.Overwrite.Instance);
-                        if (writeMode == WriteModes.Add)
-                        {
-                            singleCommit = new CommitInfo(fullDestinationPath, WriteMode.Add.Instance);
-                        }
-
-                        resultMetadata = await GetClient().Files.UploadAsync(singleCommit, memStream);
+                        resultMetadata = await GetClient().Files.UploadAsync(commitInfo, memStream);
                         if (!cancellationToken.IsCancellationRequested)
                         {
                             progress.Report(fs.Length);
@@ -177,13 +178,6 @@ namespace DrPrescription.DropBox
 
                         if (i == chunks - 1)
                         {
-                            // Overwrites by default; Add is used only when the caller asks for it.
-                            CommitInfo commitInfo = new CommitInfo(fullDestinationPath, mode: WriteMode.Overwrite.Instance);
-                            if (writeMode == WriteModes.Add)
-                            {
-                                commitInfo = new CommitInfo(fullDestinationPath, WriteMode.Add.Instance);
-                            }
-
                             resultMetadata = await GetClient().Files.UploadSessionFinishAsync(cursor, commitInfo, memStream);
                             // Cancellation here comes after the commit, so the file is already
                             // saved and only the final report is skipped.
