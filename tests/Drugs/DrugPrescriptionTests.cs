@@ -152,9 +152,10 @@ namespace DrPrescription.Tests.Drugs
 
         /// <summary>
         /// Fills AddMedicenePopupPage (or AddMedForExistingPrscPopup, the same form): the drug typed or
-        /// picked from the list, its form, its sig chosen in the sig popup; then saves it.
+        /// picked from the list, its form, its sig chosen in the sig popup (or typed, when
+        /// <paramref name="typedSig"/> is given), an instruction if given; then saves it.
         /// </summary>
-        static void FillMedicineAndSave(PopupPage form, string typedDrug, string pickedDrug, double dose)
+        static void FillMedicineAndSave(PopupPage form, string typedDrug, string pickedDrug, double dose, string instruction = null, string typedSig = null, double dispense = 30)
         {
             Do(() =>
             {
@@ -169,11 +170,18 @@ namespace DrPrescription.Tests.Drugs
                 }
                 Named<SfNumericTextBox>(form, "eDose").Value = dose;
                 Named<Entry>(form, "eDoseUnit").Text = "mg";
-                Named<SfNumericTextBox>(form, "eDispense").Value = 30;
+                Named<SfNumericTextBox>(form, "eDispense").Value = dispense;
+                Named<Entry>(form, "eInstruction").Text = instruction;
                 Named<SfNumericTextBox>(form, "enumberofrenewaltimes").Value = 2;
                 var forms = Named<Picker>(form, "medicineTypePicker");
                 forms.SelectedItem = forms.ItemsSource.Cast<MedicineType>().First(t => t.Type == "Tablet");
             });
+            if (typedSig != null)
+            {
+                Named<Editor>(form, "eSig").Text = typedSig;
+                Click(Named<Button>(form, "btnSaveMedicine"));
+                return;
+            }
             Click(Named<Button>(form, "btnSig"));
             var sig = Top<SigPopupPage>();
             Do(() =>
@@ -297,7 +305,7 @@ namespace DrPrescription.Tests.Drugs
             Click(Named<Button>(add, "btnAddMedicine"));
             FillMedicineAndSave(Top<AddMedicenePopupPage>(), "Zyxomab", null, 10);
             Click(Named<Button>(add, "btnAddMedicine"));
-            FillMedicineAndSave(Top<AddMedicenePopupPage>(), null, "Metformin", 500);
+            FillMedicineAndSave(Top<AddMedicenePopupPage>(), null, "Metformin", 500, "With food");
             Named<SignaturePadView>(add, "signatureView").Points = new[] { new Point(1, 1), new Point(30, 12), new Point(60, 4) };
             Click(Named<Button>(add, "btnSavePrescription"));
 
@@ -315,7 +323,8 @@ namespace DrPrescription.Tests.Drugs
             List<object[]> medicines = Rows("select m.Name, m.Dose, m.Instruction, m.MedicineTypeId, d.Name, m.PrescriptionId from Medicine m join MedicineData d on d.MedicineDataId = m.MedicineDataId order by m.Name");
             Assert.Equal(new[] { "METFORMIN", "Zyxomab" }, medicines.Select(m => (string)m[0]));
             Assert.Equal(new[] { 500d, 10d }, medicines.Select(m => (double)m[1]));
-            Assert.All(medicines, m => Assert.Equal("1 tab po bid pc", m[2]));
+            // The sig, then the instruction typed beside it.
+            Assert.Equal(new[] { "1 tab po bid pc" + Environment.NewLine + "With food", "1 tab po bid pc" }, medicines.Select(m => (string)m[2]));
             Assert.All(medicines, m => Assert.Equal(rx[0], m[5]));
             Assert.Equal("Zyxomab", medicines[1][4]);
             Assert.Equal(new[] { "METFORMIN", "Zyxomab" }, ShownGroups()[(int)(long)rx[0]]);
@@ -391,11 +400,12 @@ namespace DrPrescription.Tests.Drugs
             {
                 Named<SfNumericTextBox>(edit, "eDose").Value = 10;
                 Named<Entry>(edit, "eDoseUnit").Text = "mcg";
+                Named<Entry>(edit, "eInstruction").Text = "At night";
             });
             Click(Named<Button>(edit, "btnSaveMedicine"));
 
-            object[] line = Rows("select MedicineId, Dose, DoseUnit, PrescriptionId from Medicine where MedicineId = $p0", bisoprolol).Single();
-            Assert.Equal(new object[] { bisoprolol, 10d, "mcg", (long)a1 }, line);
+            object[] line = Rows("select MedicineId, Dose, DoseUnit, PrescriptionId, Instruction from Medicine where MedicineId = $p0", bisoprolol).Single();
+            Assert.Equal(new object[] { bisoprolol, 10d, "mcg", (long)a1, "1 tab po qd" + Environment.NewLine + "At night" }, line);
             Assert.Equal(10d, DrugList.DataSource.Groups.Single().Items.Cast<MedicineGroup>().Single(m => m.TheMedicine.MedicineId == bisoprolol).TheMedicine.Dose);
 
             HoldLine("aspirin");
@@ -424,9 +434,15 @@ namespace DrPrescription.Tests.Drugs
             Click(Named<Button>(drugs, "btnAddMedicine"));
             FillMedicineAndSave(Top<AddMedForExistingPrscPopup>(), null, "Metformin", 500);
 
-            object[] added = Rows("select m.Name, m.PrescriptionId, d.Name from Medicine m join MedicineData d on d.MedicineDataId = m.MedicineDataId where m.Name <> 'aspirin'").Single();
+            object[] added = Rows("select m.Name, m.PrescriptionId, d.Name from Medicine m join MedicineData d on d.MedicineDataId = m.MedicineDataId where m.Name = 'METFORMIN'").Single();
             Assert.Equal(new object[] { "METFORMIN", (long)a1, "Metformin" }, added);
             Assert.Equal(new[] { "METFORMIN", "aspirin" }, Named<SfListView>(drugs, "lvMedicines").ItemsSource.Cast<Medicine>().Select(m => m.Name).OrderBy(n => n, StringComparer.Ordinal));
+
+            // A sig typed without the sig popup, a fractional dispense amount and an instruction.
+            Click(Named<Button>(drugs, "btnAddMedicine"));
+            FillMedicineAndSave(Top<AddMedForExistingPrscPopup>(), "Zyxomab", null, 5, "With food", "2 tab po qd", 2.5);
+            object[] typed = Rows("select Dispense, Instruction, HowMuchToTakeId from Medicine where Name = 'Zyxomab'").Single();
+            Assert.Equal(new object[] { 2L, "2 tab po qd" + Environment.NewLine + "With food", 0L }, typed);
         }
 
         [Fact]

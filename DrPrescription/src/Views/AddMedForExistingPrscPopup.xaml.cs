@@ -121,7 +121,8 @@ namespace DrPrescription.Views
             double tmpDose = double.Parse(eDose.Value.ToString());
             aMed.Dose = tmpDose;
             aMed.DoseUnit = eDoseUnit.Text;
-            aMed.Instruction = eInstruction.Text;
+            // The sig is stored, followed by the instruction when one was typed.
+            aMed.Instruction = string.IsNullOrWhiteSpace(eInstruction.Text) ? eSig.Text : eSig.Text + Environment.NewLine + eInstruction.Text;
             aMed.MedicineTypeId = selectedMedicineType.MedicineTypeId;
 
 
@@ -149,8 +150,8 @@ namespace DrPrescription.Views
             // Refills may hold a fraction; the cast drops it, so 2.7 becomes 2.
             tmpCount = (int)double.Parse(enumberofrenewaltimes.Value.ToString());
             aMed.NbrOfRenewTime = tmpCount;
-            // int.Parse accepts only whole numbers, so a fractional dispense amount throws here.
-            aMed.Dispense = int.Parse(eDispense.Value.ToString());
+            // The dispense box takes decimals; as for refills, the cast drops the fraction.
+            aMed.Dispense = (int)double.Parse(eDispense.Value.ToString());
             aMed.IsGenericAllowed = false;
             if (eAllowGeneric.IsChecked)
             {
@@ -159,11 +160,11 @@ namespace DrPrescription.Views
             aMed.StartDate = pickerStartDate.Date;
             aMed.PrescriptionId = ((Prescription)BindingContext).PrescriptionId;
             // Sigitem is set only by the directions popup callback; text typed directly into eSig
-            // leaves it unset.
-            aMed.HowMuchToTakeId = Sigitem.HowMuchMedicationtoTakeId;
-            aMed.HowOftenToTakeId = Sigitem.HowOftentoTakeYourMedicationId;
-            aMed.HowToUseId = Sigitem.HowtoUseYourMedicationId;
-            aMed.WhenToTakeId = Sigitem.WhentoTakeYourMedicationId;
+            // leaves it unset, and the four ids are then 0.
+            aMed.HowMuchToTakeId = Sigitem?.HowMuchMedicationtoTakeId ?? 0;
+            aMed.HowOftenToTakeId = Sigitem?.HowOftentoTakeYourMedicationId ?? 0;
+            aMed.HowToUseId = Sigitem?.HowtoUseYourMedicationId ?? 0;
+            aMed.WhenToTakeId = Sigitem?.WhentoTakeYourMedicationId ?? 0;
 
             // The flag is set before popping so OnDisappearing, which runs during PopAsync, sees
             // it and notifies the caller.

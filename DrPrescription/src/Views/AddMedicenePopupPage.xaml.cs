@@ -235,8 +235,8 @@ namespace DrPrescription.Views
             }
 
             // The sig text is required by the check above, so Instruction is never left empty
-            // here.
-            med.Instruction = eSig.Text;
+            // here; a typed instruction follows it on its own line.
+            med.Instruction = string.IsNullOrWhiteSpace(eInstruction.Text) ? eSig.Text : eSig.Text + Environment.NewLine + eInstruction.Text;
 
             // Assigns the locally saved new medicine instance to the page's medicine instance to be passed to the main page
             myNewMedicine = med;

@@ -300,7 +300,7 @@ namespace DrPrescription.Views
                 med.HowToUseId = Sigitem.HowtoUseYourMedicationId;
                 med.WhenToTakeId = Sigitem.WhentoTakeYourMedicationId;
             }
-            med.Instruction = eSig.Text;
+            med.Instruction = string.IsNullOrWhiteSpace(eInstruction.Text) ? eSig.Text : eSig.Text + Environment.NewLine + eInstruction.Text;
             // Carries over the id loaded in OnAppearing so the caller can match this entry to the
             // one being edited.
             med.MedicineId = TheMedId;
