@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using DrPrescription.Datas;
 using DrPrescription.Domain.Models;
@@ -47,6 +49,30 @@ namespace DrPrescription.Tests.Letters
                     .ToDictionary(g => g.ThePrescription.Title, g => g.SubTitle);
                 Assert.Equal("LAB-ref", shown["BLOOD WORK"]);
                 Assert.Equal("Spec.-ref", shown["CARDIOLOGY"]);
+            }
+        }
+
+        /// <summary>
+        /// No file opens ReferencesPrescriptionPage (README: unreached); opened as its code expects,
+        /// it lists the referrals of the patient chosen in the menu.
+        /// </summary>
+        [Fact]
+        public void ReferencesPage_ListsTheReferralsOfThePatientChosenInTheMenu()
+        {
+            var other = new Patient { FirstName = "Bo", LastName = "Berg", FullName = "Bo Berg", BirthDate = new DateTime(1970, 1, 1) };
+            using (var screen = new PrescriptionsScreen(seed: s =>
+            {
+                other.PatientId = s.Service.InsertPatient(other);
+                int id = s.Service.InsertPrescription(new Prescription { Title = "X-RAY", AssignmentDate = DateTime.Now, PatientId = other.PatientId, ClinicId = s.Clinic.ClinicId, HealthProfessionalId = s.Doctor.HealthProfessionalId });
+                s.Service.InsertOtherRef(new OtherRef { PrescriptionId = id, Title = "Radiology", Instruction = "Chest X-ray." });
+            }))
+            {
+                Picker patients = HostPlatform.Menu.patientpicker;
+                HostPlatform.Do(() => patients.SelectedIndex = patients.ItemsSource.Cast<Patient>().ToList().FindIndex(p => p.PatientId == other.PatientId));
+
+                var page = new ReferencesPrescriptionPage();
+                var list = (SfListView)((Grid)page.Content).Children[0];
+                Assert.Equal(new[] { "X-RAY" }, ((IEnumerable<Prescription>)list.ItemsSource).Select(p => p.Title));
             }
         }
 

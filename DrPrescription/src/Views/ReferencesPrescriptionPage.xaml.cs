@@ -59,9 +59,9 @@ namespace DrPrescription.Views
 		public ReferencesPrescriptionPage()
 		{
 			InitializeComponent();
-			// Loads patient id 1, so this page always shows that patient's referral prescriptions.
-			// It must run after InitializeComponent, which is what creates listView.
-			Patient patient = Presenter.GetPrescriptionsForRefByPatientId(1);
+			// Loads the current patient's referral prescriptions. It must run after
+			// InitializeComponent, which is what creates listView.
+			Patient patient = Presenter.GetPrescriptionsForRefByPatientId(Settings.PatientId);
 			listView.ItemsSource = patient.Prescriptions;
 		}
 
