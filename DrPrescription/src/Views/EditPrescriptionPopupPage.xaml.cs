@@ -245,8 +245,6 @@ namespace DrPrescription.Views
                             EasingOut = Easing.CubicOut
                         };
                         anims.DurationIn = anims.DurationOut = 400;
-                        // Everything in this branch sits inside a catch that swallows exceptions,
-                        // so a failure here shows nothing to the user.
                         await Navigation.PopPopupAsync(anims);
                     }
                     else
@@ -254,7 +252,10 @@ namespace DrPrescription.Views
                         await PopupNavigation.Instance.PushAsync(new UserRegisterPopupPage());
                     }
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    await DisplayAlert(AppResource.MsgError, ex.Message, "Ok");
+                }
             }
         }
         /// <summary>
