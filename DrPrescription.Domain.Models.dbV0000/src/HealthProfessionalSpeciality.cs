@@ -32,12 +32,8 @@ namespace DrPrescription.Domain.Models.dbV0000
             get;
             set;
         }
-        /// <summary>
-        /// Declared as a list of LabTestType despite its name; the mapper loads it by that element
-        /// type.
-        /// </summary>
         [Relationship]
-        public List<LabTestType> HealthProfessionals
+        public List<HealthProfessional> HealthProfessionals
         {
             get;
             set;
