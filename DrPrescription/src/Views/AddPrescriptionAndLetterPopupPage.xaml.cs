@@ -213,9 +213,9 @@ namespace DrPrescription.Views
 
                     if (PopupNavigation.Instance.PopupStack.Count > 0)
                     {
-                        // The save path pops twice: the first pop removes this page, the second
-                        // removes the popup that opened it; each pop is guarded so a shorter stack
-                        // does not throw.
+                        // The save path pops twice: the first pop removes the success alert above
+                        // this page, the second removes this page; each pop is guarded so a shorter
+                        // stack does not throw.
                         await PopupNavigation.Instance.PopAsync(true);
                     }
                     //Removing 1st popop
